@@ -9,7 +9,7 @@ namespace ObraVan.Common
 		/// OneWayToSource pushes the command set in the constructor out to whatever binds it.
 		/// </summary>
 		public static readonly BindableProperty BackCommandProperty =
-            BindableProperty.Create<BaseContentPage, Command>(o => o.BackCommand, null, BindingMode.OneWayToSource);
+            BindableProperty.Create(nameof(BackCommand), typeof(Command), typeof(ModalPage), null, BindingMode.OneWayToSource);
         
         public Command BackCommand
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using AFXControls.Common.Validation;
 using AFXControls.Controls;
 using ObraVan.Common;
 using ObraVan.Model;

@@ -1,6 +1,5 @@
 using ObraVan.ViewModels;
 using ObraVan.Common;
-using ObraVan.Pages;
 using Xamarin.Forms;
 using ObraVan.Services;
 

@@ -2,12 +2,8 @@ using System;
 using AFXControls.Controls;
 using System.Collections.Generic;
 using Xamarin.Forms;
-using AFXControls.PureLayout;
-using ObraVan.Utils;
-using AFXControls.Dialog;
 
 using Xamarin.Forms.Xaml;
-using AFXControls.Helper;
 
 
 namespace ObraVan.Controls

@@ -1,11 +1,9 @@
 using System;
 using Xamarin.Forms;
-using AFXControls;
 using ObraVan.Services;
 using ObraVan.Model;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ObraVan.Pages;
 namespace ObraVan.Controls
 {
     public class ValueTable : StackLayout

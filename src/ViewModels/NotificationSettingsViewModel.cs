@@ -1,9 +1,6 @@
 using Xamarin.Forms;
-using AFXControls;
 using ObraVan.Services;
 using ObraVan.Common;
-using ObraVan.ServiceModels;
-using ObraVan.Models;
 
 namespace ObraVan.ViewModels
 {

@@ -12,7 +12,6 @@ using ObraVan.Common;
 using ObraVan.Model;
 using System.Linq;
 using ObraVan.Views;
-using ObraVan.ServiceInterfaces;
 
 namespace ObraVan.ViewModels
 {

@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 
-using ObraVan.Localization;
 using ObraVan.Common;
 using ObraVan.Services;
 using Newtonsoft.Json;
