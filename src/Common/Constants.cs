@@ -30,10 +30,33 @@ namespace ObraVan.Common
 		/// </summary>
 		public static int ApiVersion = 0;
 
+		/// <summary>
+		/// OBRAVAN_SERVER_URL with one trailing slash, or null when unset; read on every access. When
+		/// set, the API and the privacy and imprint pages go to that server.
+		/// </summary>
+		private static string ServerUrl
+		{
+			get
+			{
+				string url = Environment.GetEnvironmentVariable("OBRAVAN_SERVER_URL");
+				return string.IsNullOrEmpty(url) ? null : url.TrimEnd('/') + "/";
+			}
+		}
+
+		/// <summary>
+		/// A company page's URL, sent to ServerUrl with its path and query when that is set.
+		/// </summary>
+		private static string OnServer(string url)
+		{
+			return ServerUrl == null ? url : ServerUrl + new Uri(url).PathAndQuery.TrimStart('/');
+		}
+
 		public static string ApiUrlSafe
 		{
 			get
 			{
+				if (ServerUrl != null)
+					return ServerUrl;
 				switch (AppEndpoint)
 				{
 					case AppEndpoint.DEV:
@@ -174,7 +197,7 @@ namespace ObraVan.Common
 		{
 			get
 			{
-				return "http://www.company.example/datenschutzerklaerung/?type=1984";
+				return OnServer("http://www.company.example/datenschutzerklaerung/?type=1984");
 			}
 		}
 
@@ -182,7 +205,7 @@ namespace ObraVan.Common
 		{
 			get
 			{
-				return "http://www.company.example/en/privacy-statement/?type=1984";
+				return OnServer("http://www.company.example/en/privacy-statement/?type=1984");
 			}
 		}
 
@@ -190,7 +213,7 @@ namespace ObraVan.Common
 		{
 			get
 			{
-				return "http://www.company.example/impressum/?type=1984";
+				return OnServer("http://www.company.example/impressum/?type=1984");
 			}
 		}
 
@@ -198,7 +221,7 @@ namespace ObraVan.Common
 		{
 			get
 			{
-				return "http://www.company.example/en/imprint/?type=1984";
+				return OnServer("http://www.company.example/en/imprint/?type=1984");
 			}
 		}
 	}

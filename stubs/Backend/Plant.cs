@@ -1,0 +1,104 @@
+// Stand-in for the app's REST backend: the plant, languages and accounts it serves, read from
+// plant.json at start and kept in memory.
+using System.Text.Json;
+
+namespace ObraVan.Backend
+{
+    public class Plant
+    {
+        public List<PlantUnit> Units { get; set; }
+        public List<LanguageEntry> Languages { get; set; }
+        public List<Account> Accounts { get; set; }
+
+        public static Plant Load(string path)
+        {
+            var options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true };
+            return JsonSerializer.Deserialize<Plant>(File.ReadAllText(path), options);
+        }
+    }
+
+    public class PlantUnit
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public string RegistrationCode { get; set; }
+        public string PersonInChargeName { get; set; }
+        public string PersonInChargeEmail { get; set; }
+        public string PersonInChargePhone { get; set; }
+        public string PersonInChargeImage { get; set; }
+        public List<PlantSection> Sections { get; set; }
+    }
+
+    public class PlantSection
+    {
+        public int ID { get; set; }
+        /// <summary>Machine type id.</summary>
+        public int ExternalId { get; set; }
+        public string Name { get; set; }
+        public List<PlantGroup> MachineGroups { get; set; }
+    }
+
+    public class PlantGroup
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public List<PlantMachine> Machines { get; set; }
+    }
+
+    public class PlantMachine
+    {
+        public int ID { get; set; }
+        public string Name { get; set; }
+        public double TargetPerHour { get; set; }
+        public double ActualPerHour { get; set; }
+        public double SetPerHour { get; set; }
+        public double EnergyPerHour { get; set; }
+        public string ProductionUnit { get; set; }
+        public string EnergyUnit { get; set; }
+        public bool IncludesTData { get; set; }
+        /// <summary>Percentage per status code A, E, O, S, D; they sum to 100.</summary>
+        public Dictionary<string, int> StatusShares { get; set; }
+        public string LastStatusCode { get; set; }
+        public string LastStatusString { get; set; }
+        public List<PlantNotification> Notifications { get; set; }
+    }
+
+    public class PlantNotification
+    {
+        public DateTime Begin { get; set; }
+        /// <summary>Seconds; null while the notification is open.</summary>
+        public int? Duration { get; set; }
+        public string Message { get; set; }
+    }
+
+    public class LanguageEntry
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string TwoLetterISOName { get; set; }
+    }
+
+    /// <summary>
+    /// An account; the model part of POST user is read into it too.
+    /// </summary>
+    public class Account
+    {
+        public string Username { get; set; }
+        public string Password { get; set; }
+        public string Email { get; set; }
+        public string PhoneNumber { get; set; }
+        public string Image { get; set; }
+        public int? LanguageId { get; set; }
+        public int? PushLevel { get; set; }
+        public int? PushPeriod { get; set; }
+        public string[] UnitCodes { get; set; }
+    }
+
+    /// <summary>
+    /// The model part of account/register (the app's SignUpRequest).
+    /// </summary>
+    public class SignUpForm : Account
+    {
+        public string ConfirmPassword { get; set; }
+    }
+}
