@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using ObraVan.Backend;
 using ObraVan.Example;
@@ -75,6 +76,16 @@ namespace ObraVan.Tests
         protected App StartApp() => HeadlessPlatform.StartApp();
 
         protected static T Main<T>(Func<App, T> read) => HeadlessPlatform.Run(() => read(App.Current));
+
+        /// <summary>
+        /// Starts the call on the main thread, as the app's pages do, and waits for its result.
+        /// </summary>
+        protected static T Await<T>(Func<Task<T>> call)
+        {
+            var task = HeadlessPlatform.Run(call);
+            Assert.True(task.Wait(15000), "timed out waiting for the call");
+            return task.Result;
+        }
 
         /// <summary>
         /// Waits until the condition holds on the main thread, failing the test after the timeout.
