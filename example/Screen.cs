@@ -134,7 +134,7 @@ namespace ObraVan.Example
                 case Button button:
                     return "button: " + (button.Text ?? ImageName(button.ImageSource)) + (button.IsEnabled ? "" : " (disabled)");
                 case Picker picker:
-                    return $"picker {picker.Title}: {picker.SelectedItem ?? (picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "-")}  ("
+                    return $"picker {picker.Title}: {(picker.SelectedIndex >= 0 ? picker.Items[picker.SelectedIndex] : "-")}  ("
                         + string.Join(" | ", picker.Items.Select((item, i) => $"{i + 1} {item}")) + ")";
                 case Switch toggle:
                     return "switch: " + (toggle.IsToggled ? "on" : "off");
