@@ -25,9 +25,16 @@ namespace ObraVan.Views
         {
             InitializeComponent();
             BindingContext = vm = new SignUpViewModel(this);
+            ShowLanguage();
+        }
 
-            var culture = LocalizationService.Instance.CurrentUICulture;
-            languageLabel.Text = LocalizationService.Instance.Languages?.FirstOrDefault(l => l.TwoLetterISOName == culture.TwoLetterISOLanguageName)?.Name ?? culture.NativeName;
+        /// <summary>
+        /// Shows the language the sign-up sends (GetSignUpJson), once the languages are loaded.
+        /// </summary>
+        async void ShowLanguage()
+        {
+            int langId = await LocalizationService.Instance.GetCurrentLangId();
+            languageLabel.Text = LocalizationService.Instance.Languages?.FirstOrDefault(l => l.Id == langId)?.Name ?? LocalizationService.Instance.CurrentUICulture.NativeName;
         }
 
         public string ScreenName => TrackingService.ScreenRegister;

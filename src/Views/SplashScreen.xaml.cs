@@ -41,8 +41,9 @@ namespace ObraVan.Views
             var login = await AuthService.Instance.RefreshLogin();
             if (login == null)
             {
-                // A stored token that could not be refreshed because the backend is unreachable.
-                if (hadToken && (await LocalizationService.Instance.GetCurrentLangId() == -1 || !ApiService.Instance.LastRequestConnected))
+                // A stored token that could not be refreshed because the backend is unreachable;
+                // asked afresh, as the singletons may outlive an earlier start.
+                if (hadToken && await ApiService.Instance.GetLanguages() == null)
                 {
                     await DisplayAlert(LocalizationService.Instance.GetLocalizedString("error_appstart_offline_title"), LocalizationService.Instance.GetLocalizedString("error_appstart_offline_text"), LocalizationService.Instance.GetLocalizedString("error_appstart_offline_ok"));
                 }
