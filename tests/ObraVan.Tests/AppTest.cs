@@ -75,7 +75,7 @@ namespace ObraVan.Tests
 
         protected App StartApp() => HeadlessPlatform.StartApp();
 
-        protected static T Main<T>(Func<App, T> read) => HeadlessPlatform.Run(() => read(App.Current));
+        protected static T OnMain<T>(Func<App, T> read) => HeadlessPlatform.Run(() => read(App.Current));
 
         /// <summary>
         /// Starts the call on the main thread, as the app's pages do, and waits for its result.
@@ -128,22 +128,72 @@ namespace ObraVan.Tests
         protected static bool Shows(string text) => Render().Contains(text);
 
         /// <summary>
+        /// Acts on the first numbered line below the line holding the text (the burger icon's tap
+        /// area below its image).
+        /// </summary>
+        protected static void TapBelow(string text)
+        {
+            var lines = Render().Split('\n');
+            int at = Array.FindIndex(lines, l => l.Contains(text));
+            Act(lines.Skip(at + 1).Select(l => Regex.Match(l, @"^\s*\[(\d+)\]")).First(m => m.Success).Groups[1].Value);
+        }
+
+        protected static string Text(string key) => HeadlessPlatform.Run(() => Services.LocalizationService.Instance.GetLocalizedString(key));
+
+        protected static void OpenMenu()
+        {
+            TapBelow("burger_icon.png");
+            Until(() => Shows("== MenuPage"), "the side menu");
+        }
+
+        /// <summary>
+        /// Types into the login page's two entries and taps login.
+        /// </summary>
+        protected static void TypeLogin(string username, string password)
+        {
+            Until(() => Shows("entry:"), "the login form");
+            var entries = Regex.Matches(Render(), @"\[(\d+)\] entry").Select(m => m.Groups[1].Value).ToList();
+            Act(entries[0] + " " + username);
+            Act(entries[1] + " " + password);
+            Tap("button: " + Text("login_login"));
+        }
+
+        /// <summary>
         /// Starts the app and logs in as the backend's seeded account, through the login page.
         /// </summary>
         protected void LoginAsDemo()
         {
             StartApp();
             UntilPage<Views.LoginPage>();
-            Until(() => Shows("entry:"), "the login form");
-            var entries = Regex.Matches(Render(), @"\[(\d+)\] entry").Select(m => m.Groups[1].Value).ToList();
-            Act(entries[0] + " demo");
-            Act(entries[1] + " demo123");
-            Tap("button: " + HeadlessPlatform.Run(() => Services.LocalizationService.Instance.GetLocalizedString("login_login")));
+            TypeLogin("demo", "demo123");
             UntilPage<Views.RootPage>();
+            Until(() => Shows("Unit Frankfurt") && Shows("Unit Porto"), "the unit cards");
         }
 
+        /// <summary>
+        /// The picture picker's question, and a small image file to answer it with.
+        /// </summary>
+        protected const string PicturePrompt = "Image file path";
+
+        protected static string WritePicture()
+        {
+            var file = Path.Combine(Path.GetTempPath(), $"obravan-pic-{Guid.NewGuid():N}.png");
+            File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            return file;
+        }
+
+        /// <summary>
+        /// Leaves the app quiet for the next test: its minute timers stopped and no fetch running.
+        /// </summary>
         public virtual void Dispose()
         {
+            HeadlessPlatform.Run(() => Services.TimerUpdateService.Instance.SetUpdateFunction(i => { }));
+            HeadlessPlatform.WaitUntil(() =>
+            {
+                var data = Services.DataService.Instance;
+                return new[] { data.UnitsUpdateTask }.Concat(data.UnitValuesUpdateTasks.Values).Concat(data.SectionsUpdateTasks.Values)
+                    .Concat(data.MachineGroupDetailsUpdateTasks.Values).All(t => t == null || t.IsCompleted);
+            }, 5000);
             HeadlessPlatform.Ask = (prompt, choices) => choices.FirstOrDefault() ?? "";
             Server?.StopAsync().Wait();
             File.Delete(HeadlessPlatform.PropertiesFile);

@@ -26,12 +26,12 @@ namespace ObraVan.Tests
         {
             var wrong = Await(() => AuthService.Instance.Login("demo", "wrong"));
             Assert.Null(wrong.Item1);
-            Assert.Equal(Main(a => LocalizationService.Instance.GetLocalizedString("error_login_invalidCredentials")), wrong.Item2);
+            Assert.Equal(OnMain(a => LocalizationService.Instance.GetLocalizedString("error_login_invalidCredentials")), wrong.Item2);
 
             var login = LoginAsDemoUser();
             Assert.NotNull(login);
             Assert.Same(login, AuthService.Instance.LoginData);
-            Assert.Equal(login.RefreshToken, Main(a => SettingsService.Instance.LoginRefreshToken));
+            Assert.Equal(login.RefreshToken, OnMain(a => SettingsService.Instance.LoginRefreshToken));
         }
 
         [Fact]
@@ -43,7 +43,7 @@ namespace ObraVan.Tests
 
             Assert.NotEqual(first, refreshed.RefreshToken);
             Assert.Same(refreshed, AuthService.Instance.LoginData);
-            Assert.Equal(refreshed.RefreshToken, Main(a => SettingsService.Instance.LoginRefreshToken));
+            Assert.Equal(refreshed.RefreshToken, OnMain(a => SettingsService.Instance.LoginRefreshToken));
             HeadlessPlatform.Run(() => SettingsService.Instance.LoginRefreshToken = first);
             Assert.Null(Await(() => AuthService.Instance.RefreshLogin()));
         }
@@ -91,10 +91,10 @@ namespace ObraVan.Tests
             Assert.Null(Await(() => ApiService.Instance.GetUnits()));
 
             UntilPage<LoginPage>();
-            string title = Main(a => LocalizationService.Instance.GetLocalizedString("alert_unauthorized_title"));
+            string title = OnMain(a => LocalizationService.Instance.GetLocalizedString("alert_unauthorized_title"));
             Assert.Contains(Questions, q => q.StartsWith(title));
             Assert.Null(AuthService.Instance.LoginData);
-            Assert.Null(Main(a => SettingsService.Instance.LoginRefreshToken));
+            Assert.Null(OnMain(a => SettingsService.Instance.LoginRefreshToken));
             Assert.Contains("push: unregister", HeadlessPlatform.Events);
         }
     }

@@ -115,11 +115,11 @@ namespace ObraVan.Tests
             Until(() => shown.LastOrDefault() == unit && bar.StackCount == 1, "the unit pushed");
             HeadlessPlatform.Run(() => bar.PushView(group, "Group"));
             Until(() => shown.Last() == group && bar.StackCount == 2, "the group pushed");
-            Assert.True(Main(a => bar.PopStack()));
+            Assert.True(OnMain(a => bar.PopStack()));
             Until(() => shown.Last() == unit && bar.StackCount == 1, "back at the unit");
-            Assert.True(Main(a => bar.PopStack()));
+            Assert.True(OnMain(a => bar.PopStack()));
             Until(() => shown.Last() == home && bar.StackCount == 0, "back home");
-            Assert.False(Main(a => bar.PopStack()));
+            Assert.False(OnMain(a => bar.PopStack()));
             Assert.Equal(new[] { home, unit, group, unit, home }, shown);
         }
     }

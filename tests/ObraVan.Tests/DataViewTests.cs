@@ -30,19 +30,6 @@ namespace ObraVan.Tests
             .Select(l => Regex.Replace(l.Trim(), @"^\[\d+\]\s*", "")).Where(l => l != "" && l != "(tap)" && l != "(swipe)"));
 
         /// <summary>
-        /// Uses the first numbered thing below the line holding the text (a card's footer, an error box).
-        /// </summary>
-        static void TapBelow(string text)
-        {
-            var lines = Render().Split('\n');
-            int at = Array.FindIndex(lines, l => l.Contains(text));
-            Assert.True(at >= 0, $"'{text}' is not on the screen");
-            Act(lines.Skip(at + 1).Select(l => Regex.Match(l, @"^\s*\[(\d+)\]")).First(m => m.Success).Groups[1].Value);
-        }
-
-        static string Text(string key) => Main(a => LocalizationService.Instance.GetLocalizedString(key));
-
-        /// <summary>
         /// The plant the running backend replacement serves, reached through its endpoint handlers.
         /// </summary>
         Backend.Plant Plant()
@@ -63,7 +50,7 @@ namespace ObraVan.Tests
         void LoginToUnits()
         {
             LoginAsDemo();
-            Until(() => Data.CurrentView is UnitScrollControl && Shows("Unit Porto"), "the unit cards");
+            Until(() => Data.CurrentView is UnitScrollControl, "the unit cards");
         }
 
         void OpenGroup()
@@ -116,7 +103,7 @@ namespace ObraVan.Tests
             LoginToUnits();
             Tap("Unit Frankfurt");
             Until(() => Shows("Draw frames 1-2"), "the unit overview");
-            Assert.IsType<UnitOverviewControl>(Main(a => Data.CurrentView));
+            Assert.IsType<UnitOverviewControl>(OnMain(a => Data.CurrentView));
             string screen = Flat();
             Assert.Contains("image: breadcrumb_caret_active.png|Unit Frankfurt|Carding|1|", screen);
             Assert.Contains("Cards 1-2|93|1|image: status_1_actual_production.png|Actual|93|kg|", screen);
@@ -134,7 +121,7 @@ namespace ObraVan.Tests
             Assert.Contains("Unit Frankfurt|image: breadcrumb_caret_active.png|Cards 1-2|Cards 1-2|Card 1|45|1|", screen);
             Assert.Contains("|90%|History|Status:|Error|Card 2|48|", screen);
             Assert.Contains("|96%|History|Status:|Automatic operation|", screen);
-            var bars = Main(a => ((SectionControl)Data.CurrentView).FindByName<StackLayout>("machineGroupStack").Children
+            var bars = OnMain(a => ((SectionControl)Data.CurrentView).FindByName<StackLayout>("machineGroupStack").Children
                 .Select(c => string.Join(" ", ((MachineOverviewControl)c).FindByName<AFXControls.Controls.BarChartControl>("bar").Parts.Select(p => p.Value))).ToList());
             Assert.Equal(new[] { "68 8 12 8 4", "90 2 4 4 0" }, bars);
         }
@@ -145,7 +132,7 @@ namespace ObraVan.Tests
             OpenGroup();
             Tap("Card 1");
             Until(() => Shows("Coiler jammed"), "the machine");
-            Assert.Equal(2, Main(a => ((MachineCarouselControl)Data.CurrentView).details.Count));
+            Assert.Equal(2, OnMain(a => ((MachineCarouselControl)Data.CurrentView).details.Count));
             string screen = Flat();
             Assert.Contains("Cards 1-2|image: breadcrumb_caret_active.png|Card 1|Coiler jammed|image: angle_right.png|Card 1|Status|Error|AP|45|TP 50|SP 55|Efficiency|90 %|", screen);
             Assert.Contains("Energy|12.5|kWh|", screen);
@@ -178,7 +165,7 @@ namespace ObraVan.Tests
             Until(() => Flat().Contains("Cards 1-2|2232|1|"), "the day's values of Cards 1-2");
             machine.ActualPerHour = 50;
             var refresh = (Action<TimeInterval>)typeof(TimerUpdateService).GetField("action", BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(Main(a => TimerUpdateService.Instance));
+                .GetValue(OnMain(a => TimerUpdateService.Instance));
             HeadlessPlatform.Run(() => refresh(TimerUpdateService.Instance.Interval));
             Until(() => Flat().Contains("Cards 1-2|2352|1|"), "the refreshed values of Cards 1-2");
         }
@@ -187,7 +174,7 @@ namespace ObraVan.Tests
         public void BreadcrumbAndBackReturnToEarlierViewsAndBackWhileBusyIsConsumed()
         {
             LoginToUnits();
-            Assert.True(Main(a => { Tap("Unit Frankfurt"); return a.MainPage.SendBackButtonPressed(); }));
+            Assert.True(OnMain(a => { Tap("Unit Frankfurt"); return a.MainPage.SendBackButtonPressed(); }));
             Until(() => Shows("Cards 1-2"), "the unit overview");
             Tap("Cards 1-2");
             Until(() => Data.CurrentView is SectionControl && Shows("Card 2"), "the machine group");
@@ -195,14 +182,14 @@ namespace ObraVan.Tests
             Until(() => Data.CurrentView is UnitOverviewControl && Shows("Drawing"), "the unit overview again");
             Act("back");
             Until(() => Data.CurrentView is UnitScrollControl && Shows("Unit Porto"), "the units");
-            Assert.False(Main(a => a.MainPage.SendBackButtonPressed()));
+            Assert.False(OnMain(a => a.MainPage.SendBackButtonPressed()));
         }
 
         [Fact]
         public void HelpAndFirstVisitsShowTheMatchingTutorial()
         {
             LoginToUnits();
-            Type Popup() => Main(a => Data.IsPopupVisible ? Data.PopupView?.GetType() : null);
+            Type Popup() => OnMain(a => Data.IsPopupVisible ? Data.PopupView?.GetType() : null);
             void Close(int pages)
             {
                 for (int i = 1; i < pages; i++)

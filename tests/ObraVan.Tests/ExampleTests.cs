@@ -30,14 +30,14 @@ namespace ObraVan.Tests
 
             UntilPage<LoginPage>();
             Assert.Equal(new[] { typeof(SplashScreen), typeof(LoginPage) }, pages);
-            string login = Main(a => LocalizationService.Instance.GetLocalizedString("login_login"));
+            string login = OnMain(a => LocalizationService.Instance.GetLocalizedString("login_login"));
             Until(() => Shows("button: " + login), "the login button");
             var entries = Regex.Matches(Render(), @"\[(\d+)\] entry").Select(m => m.Groups[1].Value).ToList();
             Assert.Equal(2, entries.Count);
 
             Act(entries[0] + " demo");
 
-            Assert.Equal("demo", Main(a => a.MainPage.FindByName<Entry>("usernameEntry").Text));
+            Assert.Equal("demo", OnMain(a => a.MainPage.FindByName<Entry>("usernameEntry").Text));
             Assert.Contains("entry: demo", Render());
         }
     }

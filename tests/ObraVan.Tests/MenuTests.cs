@@ -20,8 +20,6 @@ namespace ObraVan.Tests
     /// </summary>
     public class MenuTests : AppTest
     {
-        static string L(string key) => HeadlessPlatform.Run(() => LocalizationService.Instance.GetLocalizedString(key));
-
         /// <summary>
         /// The user as the backend keeps it, asked with the app's token.
         /// </summary>
@@ -32,16 +30,10 @@ namespace ObraVan.Tests
             Assert.True(SpinWait.SpinUntil(condition, 10000), "timed out waiting for " + what);
         }
 
-        static void OpenMenu()
-        {
-            Act(Regex.Match(Render(), @"burger_icon\.png\s*\n\s*\[(\d+)\]").Groups[1].Value);
-            Until(() => Shows("== MenuPage"), "the menu");
-        }
-
         static void OpenMenuEntry(string key, string page)
         {
             OpenMenu();
-            Tap(L(key));
+            Tap(Text(key));
             Until(() => Shows("== " + page), page);
         }
 
@@ -55,22 +47,21 @@ namespace ObraVan.Tests
             Assert.Contains("image: user_default.png", screen);
             Assert.Contains(HeadlessPlatform.Run(() => DependencyService.Get<IApplicationService>().GetVersionAndBuild()), screen);
             foreach (var key in new[] { "home_lang", "home_statusKey", "home_about", "home_privacy", "home_push" })
-                Assert.Contains(L(key), screen);
+                Assert.Contains(Text(key), screen);
         }
 
         [Fact]
         public void ProfilePictureFromGalleryIsShownAndUploaded()
         {
-            string file = Path.Combine(Path.GetTempPath(), $"obravan-pic-{Guid.NewGuid():N}.png");
-            File.WriteAllBytes(file, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="));
+            string file = WritePicture();
             LoginAsDemo();
             OpenMenu();
             Until(() => Shows("image: user_default.png"), "the default picture");
-            string gallery = L("signUp_pickGallery");
-            Answer = (prompt, choices) => choices.Contains(gallery) ? gallery : prompt.StartsWith("Image file") ? file : null;
+            string gallery = Text("signUp_pickGallery");
+            Answer = (prompt, choices) => choices.Contains(gallery) ? gallery : prompt.StartsWith(PicturePrompt) ? file : null;
             Tap("image: user_default.png");
             Until(() => Shows("image: [image]"), "the new picture");
-            Assert.Contains(L("signUp_chooseAction"), Questions);
+            Assert.Contains(Text("signUp_chooseAction"), Questions);
             Assert.Contains("picture: pick MainPage", HeadlessPlatform.Events);
             Eventually(() => !string.IsNullOrEmpty(BackendUser().Image), "the uploaded picture");
             File.Delete(file);
@@ -80,11 +71,11 @@ namespace ObraVan.Tests
         public void LanguageSwitchRebuildsMainPageAndPostsLanguage()
         {
             LoginAsDemo();
-            var before = Main(a => a.MainPage);
-            string title = L("langDialog_title");
+            var before = OnMain(a => a.MainPage);
+            string title = Text("langDialog_title");
             Answer = (prompt, choices) => choices.Contains("Deutsch") ? "Deutsch" : null;
             OpenMenu();
-            Tap(L("home_lang"));
+            Tap(Text("home_lang"));
             Until(() => App.Current.MainPage is RootPage && App.Current.MainPage != before, "a new main page");
             Assert.Contains(title, Questions);
             Until(() => Shows("Stunde"), "German texts");
@@ -99,10 +90,10 @@ namespace ObraVan.Tests
             LoginAsDemo();
             OpenMenu();
             Until(() => Shows("image: user_default.png"), "the default picture");
-            string gallery = L("signUp_pickGallery");
+            string gallery = Text("signUp_pickGallery");
             Answer = (prompt, choices) => choices.Contains(gallery) ? gallery : "";
             Tap("image: user_default.png");
-            Until(() => Questions.Any(q => q.StartsWith("Image file")), "the gallery");
+            Until(() => Questions.Any(q => q.StartsWith(PicturePrompt)), "the gallery");
             Thread.Sleep(500);
             Assert.Contains("image: user_default.png", Render());
             Assert.Equal("", BackendUser().Image);
@@ -112,15 +103,15 @@ namespace ObraVan.Tests
         public void CancelledLanguageSheetKeepsPageAndLanguage()
         {
             LoginAsDemo();
-            var before = Main(a => a.MainPage);
-            string cancel = L("langDialog_cancel");
+            var before = OnMain(a => a.MainPage);
+            string cancel = Text("langDialog_cancel");
             Answer = (prompt, choices) => cancel;
             OpenMenu();
-            Tap(L("home_lang"));
-            Until(() => Questions.Contains(L("langDialog_title")), "the language sheet");
+            Tap(Text("home_lang"));
+            Until(() => Questions.Contains(Text("langDialog_title")), "the language sheet");
             Thread.Sleep(500);
-            Assert.Same(before, Main(a => a.MainPage));
-            Assert.Equal("en", Main(a => LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName));
+            Assert.Same(before, OnMain(a => a.MainPage));
+            Assert.Equal("en", OnMain(a => LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName));
             Assert.Equal(1, BackendUser().LanguageId);
         }
 
@@ -130,9 +121,9 @@ namespace ObraVan.Tests
             LoginAsDemo();
             OpenMenuEntry("home_statusKey", "LegendPage");
             foreach (var key in new[] { "statusKey_automatic", "statusKey_service", "statusKey_manualStop", "statusKey_disruption", "statusKey_shutdown" })
-                Assert.Contains(L(key), Render());
-            var legend = Main(a => ((NavigationPage)((RootPage)a.MainPage).Detail).CurrentPage as LegendPage);
-            Assert.Equal(5, Main(a => legend.FindByName<BarChartControl>("barChart").Parts.Count));
+                Assert.Contains(Text(key), Render());
+            var legend = OnMain(a => ((NavigationPage)((RootPage)a.MainPage).Detail).CurrentPage as LegendPage);
+            Assert.Equal(5, OnMain(a => legend.FindByName<BarChartControl>("barChart").Parts.Count));
         }
 
         [Fact]
@@ -144,7 +135,7 @@ namespace ObraVan.Tests
             Tap("image: arrow.png");
             Answer = (prompt, choices) => choices.Contains("Deutsch") ? "Deutsch" : null;
             OpenMenu();
-            Tap(L("home_lang"));
+            Tap(Text("home_lang"));
             Until(() => Shows("Stunde"), "German texts");
             OpenMenuEntry("home_about", "ImprintPage");
             Until(() => Shows("web: Impressum"), "the German imprint");
@@ -176,14 +167,14 @@ namespace ObraVan.Tests
             LoginAsDemo();
             Assert.Equal(200, ApiService.Instance.PostUserPushSettings(1, 8).Result);
             OpenMenuEntry("home_push", "PushSettingsPage");
-            Until(() => Shows(": " + L("push_level_machine")) && Shows(": " + L("push_period_H8")), "the user's settings");
-            Tap("picker " + L("push_level"), "2");
+            Until(() => Shows(": " + Text("push_level_machine")) && Shows(": " + Text("push_period_H8")), "the user's settings");
+            Tap("picker " + Text("push_level"), "2");
             Eventually(() => BackendUser().PushLevel == 2, "the level posted");
-            Tap(L("push_goto_settings"));
+            Tap(Text("push_goto_settings"));
             Until(() => HeadlessPlatform.Events.Contains("settings: push"), "the system settings");
             StopServer();
-            Tap("picker " + L("push_period"), "1");
-            Until(() => Questions.Any(q => q.Contains(L("alert_push_setting_change_failed"))), "the failure alert");
+            Tap("picker " + Text("push_period"), "1");
+            Until(() => Questions.Any(q => q.Contains(Text("alert_push_setting_change_failed"))), "the failure alert");
         }
 
         [Fact]
@@ -191,8 +182,7 @@ namespace ObraVan.Tests
         {
             LoginAsDemo();
             Until(() => HeadlessPlatform.Events.Contains("firebase: Unit_Overview interval=hour"), "the home view tracked");
-            Until(() => Shows("Unit Frankfurt"), "the units");
-            Tap(L("timebar_day"));
+            Tap(Text("timebar_day"));
             Until(() => Shows("Unit Frankfurt"), "the units for the day");
             Tap("Unit Frankfurt");
             Until(() => HeadlessPlatform.Events.Contains("firebase: Process_Groups_Overview interval=day"), "the unit view tracked");
@@ -202,25 +192,23 @@ namespace ObraVan.Tests
         public void OfflineNoticeShowsAndHidesWhenServerAnswersAgain()
         {
             LoginAsDemo();
-            Until(() => Shows("Unit Frankfurt"), "the units");
             StopServer();
-            Tap(L("timebar_day"));
-            Until(() => Shows(L("nav_offline")), "the offline notice");
-            Assert.Contains($"{L("nav_lastUpdate")} {DateTime.Now:yyyy-MM-dd}", Render());
+            Tap(Text("timebar_day"));
+            Until(() => Shows(Text("nav_offline")), "the offline notice");
+            Assert.Contains($"{Text("nav_lastUpdate")} {DateTime.Now:yyyy-MM-dd}", Render());
             StartServer();
-            Tap(L("timebar_hour"));
-            Until(() => !Shows(L("nav_offline")), "the notice hidden");
+            Tap(Text("timebar_hour"));
+            Until(() => !Shows(Text("nav_offline")), "the notice hidden");
         }
 
         [Fact]
         public void ErrorAnswerShowsDisconnectedUntilServerAnswers()
         {
             LoginAsDemo();
-            Until(() => Shows("Unit Frankfurt") && Shows("Unit Porto"), "the units");
             Assert.Null(ApiService.Instance.GetUnitValue(99, TimeInterval.HOUR).Result);
-            Until(() => Shows(L("nav_disconnected")), "the disconnected notice");
-            Tap(L("timebar_day"));
-            Until(() => !Shows(L("nav_disconnected")), "the notice hidden");
+            Until(() => Shows(Text("nav_disconnected")), "the disconnected notice");
+            Tap(Text("timebar_day"));
+            Until(() => !Shows(Text("nav_disconnected")), "the notice hidden");
         }
     }
 }

@@ -25,8 +25,8 @@ namespace ObraVan.Tests
             // Id 2 is "de" in the backend's list.
             SetLanguageFromLanguageId(2);
 
-            Assert.Equal("de", Main(a => LocalizationService.Instance.CurrentUICulture.Name));
-            Assert.Equal("de", Main(a => SettingsService.Instance.LanguageIsoCode));
+            Assert.Equal("de", OnMain(a => LocalizationService.Instance.CurrentUICulture.Name));
+            Assert.Equal("de", OnMain(a => SettingsService.Instance.LanguageIsoCode));
         }
 
         [Fact]
@@ -34,11 +34,11 @@ namespace ObraVan.Tests
         {
             StopServer();
             HeadlessPlatform.Run(() => SettingsService.Instance.LanguageIsoCode = "de");
-            Assert.Equal("de", Main(a => LocalizationService.Instance.CurrentUICulture.Name));
+            Assert.Equal("de", OnMain(a => LocalizationService.Instance.CurrentUICulture.Name));
 
             SetLanguageFromLanguageId(2);
 
-            Assert.Equal("en", Main(a => LocalizationService.Instance.CurrentUICulture.Name));
+            Assert.Equal("en", OnMain(a => LocalizationService.Instance.CurrentUICulture.Name));
         }
 
         [Fact]

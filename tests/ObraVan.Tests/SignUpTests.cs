@@ -19,16 +19,14 @@ namespace ObraVan.Tests
     /// </summary>
     public class SignUpTests : AppTest
     {
-        const string PicturePrompt = "Image file path";
         static readonly string[] Fields = { "usernameEntry", "passwordEntry", "passwordConfirmEntry", "emailEntry", "phoneEntry" };
 
         readonly ManualResetEventSlim pictureGate = new ManualResetEventSlim(true);
-        readonly string picture = Path.Combine(Path.GetTempPath(), $"obravan-pic-{Guid.NewGuid():N}.jpg");
+        readonly string picture = WritePicture();
         WebApplication fake;
 
         public SignUpTests()
         {
-            File.WriteAllBytes(picture, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3, 4, 0xFF, 0xD9 });
             // The camera/gallery sheet takes its first choice (take photo); the picture question
             // waits for pictureGate.
             Answer = (prompt, choices) =>
@@ -40,9 +38,7 @@ namespace ObraVan.Tests
             };
         }
 
-        static string Text(string key) => HeadlessPlatform.Run(() => LocalizationService.Instance.GetLocalizedString(key));
-
-        static SignUpViewModel Vm => Main(a => (SignUpViewModel)a.MainPage.BindingContext);
+        static SignUpViewModel Vm => OnMain(a => (SignUpViewModel)a.MainPage.BindingContext);
 
         void OpenSignUp()
         {
@@ -122,7 +118,7 @@ namespace ObraVan.Tests
                 AddUnit(unit);
             Tap("button: " + Text("signUp_signUp"));
 
-            Main(a =>
+            OnMain(a =>
             {
                 var page = (SignUpPage)a.MainPage;
                 Assert.False(((SignUpViewModel)page.BindingContext).SignUpPending);
@@ -159,7 +155,7 @@ namespace ObraVan.Tests
 
             string text = Text(errorKey);
             Until(() => Shows(text), errorKey);
-            Assert.IsType<SignUpPage>(Main(a => a.MainPage));
+            Assert.IsType<SignUpPage>(OnMain(a => a.MainPage));
         }
 
         [Fact]

@@ -20,38 +20,10 @@ namespace ObraVan.Tests
     /// </summary>
     public class StartTests : AppTest
     {
-        const string PicturePrompt = "Image file path";
-
         readonly ManualResetEventSlim pictureGate = new ManualResetEventSlim();
         string picture;
 
-        static string Text(string key) => HeadlessPlatform.Run(() => LocalizationService.Instance.GetLocalizedString(key));
-
         bool Asked(string text) => Questions.ToList().Any(q => q.Contains(text));
-
-        /// <summary>
-        /// Types into the login page's two entries and taps login.
-        /// </summary>
-        static void TypeLogin(string username, string password)
-        {
-            Until(() => Shows("entry:"), "the login form");
-            var entries = Regex.Matches(Render(), @"\[(\d+)\] entry").Select(m => m.Groups[1].Value).ToList();
-            Act(entries[0] + " " + username);
-            Act(entries[1] + " " + password);
-            Tap("button: " + Text("login_login"));
-        }
-
-        /// <summary>
-        /// The burger icon's tap area is the numbered line right below its image.
-        /// </summary>
-        static void OpenMenu()
-        {
-            Until(() => Shows("Unit Frankfurt"), "the units");
-            var lines = Render().Split('\n');
-            int at = Array.FindIndex(lines, l => l.Contains("burger_icon.png"));
-            Act(Regex.Match(lines[at + 1], @"\[(\d+)\]").Groups[1].Value);
-            Until(() => Shows("== MenuPage"), "the side menu");
-        }
 
         /// <summary>
         /// Answers the camera/gallery sheet with its first choice and holds the picture question
@@ -59,8 +31,7 @@ namespace ObraVan.Tests
         /// </summary>
         void HoldPicture()
         {
-            picture = Path.Combine(Path.GetTempPath(), $"obravan-pic-{Guid.NewGuid():N}.jpg");
-            File.WriteAllBytes(picture, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3, 4, 0xFF, 0xD9 });
+            picture = WritePicture();
             Answer = (prompt, choices) =>
             {
                 if (!prompt.StartsWith(PicturePrompt))
@@ -74,8 +45,7 @@ namespace ObraVan.Tests
         public void LoginShowsMainPageAndStoresUsername()
         {
             LoginAsDemo();
-            Until(() => Shows("Unit Frankfurt"), "the units");
-            Assert.Equal("demo", Main(a => SettingsService.Instance.Username));
+            Assert.Equal("demo", OnMain(a => SettingsService.Instance.Username));
             Assert.Contains("push: register", HeadlessPlatform.Events);
         }
 
@@ -87,8 +57,8 @@ namespace ObraVan.Tests
             TypeLogin("demo", "wrong");
             string text = Text("error_login_invalidCredentials");
             Until(() => Asked(text), "the invalid-credentials alert");
-            Assert.IsType<LoginPage>(Main(a => a.MainPage));
-            Assert.Null(Main(a => SettingsService.Instance.LoginRefreshToken));
+            Assert.IsType<LoginPage>(OnMain(a => a.MainPage));
+            Assert.Null(OnMain(a => SettingsService.Instance.LoginRefreshToken));
         }
 
         [Fact]
@@ -100,7 +70,7 @@ namespace ObraVan.Tests
             TypeLogin("demo", "demo123");
             string text = Text("error_request_fail");
             Until(() => Asked(text), "the request-failed alert");
-            Assert.IsType<LoginPage>(Main(a => a.MainPage));
+            Assert.IsType<LoginPage>(OnMain(a => a.MainPage));
         }
 
         [Fact]
@@ -111,12 +81,12 @@ namespace ObraVan.Tests
             HeadlessPlatform.Events.Clear();
 
             StartApp();
-            Assert.IsType<SplashScreen>(Main(a => a.MainPage));
+            Assert.IsType<SplashScreen>(OnMain(a => a.MainPage));
             UntilPage<RootPage>();
             Until(() => Shows("Ansprechpartner"), "the units in German");
-            Assert.Equal("de", Main(a => LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName));
+            Assert.Equal("de", OnMain(a => LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName));
             Assert.Contains("push: register", HeadlessPlatform.Events);
-            var root = Main(a => (RootPage)a.MainPage);
+            var root = OnMain(a => (RootPage)a.MainPage);
             Assert.IsType<MenuPage>(root.Master);
             Assert.IsType<DataPage>(((NavigationPage)root.Detail).RootPage);
         }
@@ -154,7 +124,7 @@ namespace ObraVan.Tests
 
             UntilPage<LoginPage>();
             Assert.Contains("push: unregister", HeadlessPlatform.Events);
-            Main(a =>
+            OnMain(a =>
             {
                 Assert.Null(AuthService.Instance.LoginData);
                 Assert.Null(SettingsService.Instance.LoginRefreshToken);
@@ -170,14 +140,13 @@ namespace ObraVan.Tests
         public void ForgottenTokenShowsUnauthorizedAndLogsOut()
         {
             LoginAsDemo();
-            Until(() => Shows("Unit Frankfurt"), "the units");
             StopServer();
             StartServer();
 
             Tap("Day");
             UntilPage<LoginPage>();
             Assert.Single(Questions, q => q.Contains(Text("alert_unauthorized_title")));
-            Assert.Null(Main(a => SettingsService.Instance.LoginRefreshToken));
+            Assert.Null(OnMain(a => SettingsService.Instance.LoginRefreshToken));
             Assert.Contains("push: unregister", HeadlessPlatform.Events);
         }
 
@@ -192,7 +161,7 @@ namespace ObraVan.Tests
             Act("sleep");
 
             StartApp();
-            Assert.IsType<SplashScreen>(Main(a => a.MainPage));
+            Assert.IsType<SplashScreen>(OnMain(a => a.MainPage));
             UntilPage<RootPage>();
             pictureGate.Set();
             Until(() => BackendUser.Get(ServerUrl, "demo", "demo123").GetProperty("Image").GetString() != "", "the uploaded picture");
