@@ -167,7 +167,9 @@ namespace ObraVan.Tests
             UntilPage<Views.LoginPage>();
             TypeLogin("demo", "demo123");
             UntilPage<Views.RootPage>();
-            Until(() => Shows("Unit Frankfurt") && Shows("Unit Porto"), "the unit cards");
+            Until(() => Shows("Unit Frankfurt") && Shows("Unit Porto")
+                && ((ViewModels.UserViewModel)((Views.RootPage)App.Current.MainPage).Master.FindByName<Grid>("profileGrid").BindingContext).Email != null,
+                "the unit cards and the menu's user");
         }
 
         /// <summary>
