@@ -1,53 +1,9 @@
 // Stand-in for the app's REST backend: the answers it computes from the plant for one time
-// interval, in the shapes of the app's ObraVan.Model classes.
+// interval, in the app's own ObraVan.Model classes (the shapes the contract names).
+using ObraVan.Model;
+
 namespace ObraVan.Backend
 {
-    public class UnitValues
-    {
-        public double Efficiency { get; set; }
-        public int NotificationCount { get; set; }
-        public bool IncludesTData { get; set; }
-        public double Target { get; set; }
-        public double Actual { get; set; }
-        public double Set { get; set; }
-        public double Energy { get; set; }
-        public string ProductionUnit { get; set; }
-        public string EnergyUnit { get; set; }
-    }
-
-    public class MachineGroup : UnitValues
-    {
-        public int ID { get; set; }
-        public string Name { get; set; }
-    }
-
-    /// <summary>
-    /// One machine of a group.
-    /// </summary>
-    public class MachineGroupDetails : MachineGroup
-    {
-        public int TimeIntervalID { get; set; }
-        public string LastStatusCode { get; set; }
-        public string LastStatusString { get; set; }
-        public List<StatusEntry> Statistics { get; set; }
-        public List<PlantNotification> Notifications { get; set; }
-    }
-
-    public class StatusEntry
-    {
-        public string StatusCode { get; set; }
-        public int Percentage { get; set; }
-    }
-
-    public class Section
-    {
-        public int ID { get; set; }
-        public int ExternalId { get; set; }
-        public string Name { get; set; }
-        public int NotificationCount { get; set; }
-        public List<MachineGroup> MachineGroups { get; set; }
-    }
-
     public static class Answers
     {
         static readonly string[] StatusCodes = { "A", "E", "O", "S", "D" };
@@ -80,7 +36,7 @@ namespace ObraVan.Backend
                 Actual = list.Sum(m => m.ActualPerHour) * hours,
                 Set = list.Sum(m => m.SetPerHour) * hours,
                 Energy = list.Sum(m => m.EnergyPerHour) * hours,
-                NotificationCount = list.Sum(m => (m.Notifications ?? new List<PlantNotification>()).Count(n => n.Duration == null)),
+                NotificationCount = list.Sum(m => (m.Notifications ?? new List<Notification>()).Count(n => n.Duration == null)),
                 IncludesTData = list.Any(m => m.IncludesTData),
                 ProductionUnit = list.FirstOrDefault()?.ProductionUnit,
                 EnergyUnit = list.FirstOrDefault()?.EnergyUnit
@@ -115,7 +71,7 @@ namespace ObraVan.Backend
             details.LastStatusCode = machine.LastStatusCode;
             details.LastStatusString = machine.LastStatusString;
             details.Statistics = StatusCodes.Select(c => new StatusEntry { StatusCode = c, Percentage = machine.StatusShares != null && machine.StatusShares.TryGetValue(c, out int p) ? p : 0 }).ToList();
-            details.Notifications = (machine.Notifications ?? new List<PlantNotification>()).OrderByDescending(n => n.Begin).ToList();
+            details.Notifications = (machine.Notifications ?? new List<Notification>()).OrderByDescending(n => n.Begin).ToList();
             return details;
         }
     }

@@ -3,7 +3,9 @@
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text.Json;
+using System.Text.Json.Serialization.Metadata;
 using Microsoft.AspNetCore.Http.Json;
+using ObraVan.Model;
 
 namespace ObraVan.Backend
 {
@@ -17,7 +19,15 @@ namespace ObraVan.Backend
         public static WebApplication Build(string[] args, string dataFile = null)
         {
             var builder = WebApplication.CreateBuilder(args);
-            builder.Services.Configure<JsonOptions>(o => o.SerializerOptions.PropertyNamingPolicy = null);
+            builder.Services.Configure<JsonOptions>(o =>
+            {
+                o.SerializerOptions.PropertyNamingPolicy = null;
+                // A notification's formatted times are computed by the app, not sent.
+                o.SerializerOptions.TypeInfoResolver = new DefaultJsonTypeInfoResolver
+                {
+                    Modifiers = { info => { if (info.Type == typeof(Notification)) info.Properties.Remove(info.Properties.First(p => p.Name == nameof(Notification.GetFormattedBeginToEndDateTime))); } }
+                };
+            });
             var app = builder.Build();
             new PlantServer(Plant.Load(dataFile ?? Path.Combine(AppContext.BaseDirectory, "plant.json"))).Map(app);
             return app;

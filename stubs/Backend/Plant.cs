@@ -1,13 +1,14 @@
 // Stand-in for the app's REST backend: the plant, languages and accounts it serves, read from
 // plant.json at start and kept in memory.
 using System.Text.Json;
+using ObraVan.Model;
 
 namespace ObraVan.Backend
 {
     public class Plant
     {
         public List<PlantUnit> Units { get; set; }
-        public List<LanguageEntry> Languages { get; set; }
+        public List<Language> Languages { get; set; }
         public List<Account> Accounts { get; set; }
 
         public static Plant Load(string path)
@@ -60,22 +61,7 @@ namespace ObraVan.Backend
         public Dictionary<string, int> StatusShares { get; set; }
         public string LastStatusCode { get; set; }
         public string LastStatusString { get; set; }
-        public List<PlantNotification> Notifications { get; set; }
-    }
-
-    public class PlantNotification
-    {
-        public DateTime Begin { get; set; }
-        /// <summary>Seconds; null while the notification is open.</summary>
-        public int? Duration { get; set; }
-        public string Message { get; set; }
-    }
-
-    public class LanguageEntry
-    {
-        public int Id { get; set; }
-        public string Name { get; set; }
-        public string TwoLetterISOName { get; set; }
+        public List<Notification> Notifications { get; set; }
     }
 
     /// <summary>

@@ -44,8 +44,8 @@ namespace ObraVan.Tests
         /// <summary>
         /// The backend's answer for a unit's values over the given hours.
         /// </summary>
-        static Backend.UnitValues Served(Backend.PlantUnit unit, int hours) =>
-            Backend.Answers.Sum<Backend.UnitValues>(unit.Sections.SelectMany(s => s.MachineGroups).SelectMany(g => g.Machines), hours);
+        static Model.UnitValues Served(Backend.PlantUnit unit, int hours) =>
+            Backend.Answers.Sum<Model.UnitValues>(unit.Sections.SelectMany(s => s.MachineGroups).SelectMany(g => g.Machines), hours);
 
         void LoginToUnits()
         {
