@@ -18,15 +18,12 @@ namespace ObraVan.Backend
         }
     }
 
-    public class PlantUnit
+    /// <summary>
+    /// A unit as the app sees it, with its registration code and its sections.
+    /// </summary>
+    public class PlantUnit : Unit
     {
-        public int ID { get; set; }
-        public string Name { get; set; }
         public string RegistrationCode { get; set; }
-        public string PersonInChargeName { get; set; }
-        public string PersonInChargeEmail { get; set; }
-        public string PersonInChargePhone { get; set; }
-        public string PersonInChargeImage { get; set; }
         public List<PlantSection> Sections { get; set; }
     }
 
@@ -65,18 +62,14 @@ namespace ObraVan.Backend
     }
 
     /// <summary>
-    /// An account; the model part of POST user is read into it too.
+    /// An account: the app's user with its login and unit codes; the model part of POST user is
+    /// read into it too.
     /// </summary>
-    public class Account
+    public class Account : User
     {
         public string Username { get; set; }
         public string Password { get; set; }
-        public string Email { get; set; }
         public string PhoneNumber { get; set; }
-        public string Image { get; set; }
-        public int? LanguageId { get; set; }
-        public int? PushLevel { get; set; }
-        public int? PushPeriod { get; set; }
         public string[] UnitCodes { get; set; }
     }
 
