@@ -51,12 +51,13 @@ namespace ObraVan.Tests
         {
             Login();
             var data = DataService.Instance;
-            var sections = data.UpdateSections(1, TimeInterval.HOUR);
-            Assert.Same(sections, data.UpdateSections(1, TimeInterval.HOUR));
-            Assert.NotSame(sections, data.UpdateSections(1, TimeInterval.DAY));
+            // Unit values: two fetches running at once may only share the concurrent cache.
+            var values = data.UpdateUnitValues(1, TimeInterval.HOUR);
+            Assert.Same(values, data.UpdateUnitValues(1, TimeInterval.HOUR));
+            Assert.NotSame(values, data.UpdateUnitValues(1, TimeInterval.DAY));
             Assert.Same(data.UpdateUnits(), data.UpdateUnits());
-            sections.Wait();
-            Assert.NotSame(sections, data.UpdateSections(1, TimeInterval.HOUR));
+            values.Wait();
+            Assert.NotSame(values, data.UpdateUnitValues(1, TimeInterval.HOUR));
         }
 
         /// <summary>
