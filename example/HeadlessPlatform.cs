@@ -297,6 +297,35 @@ namespace ObraVan.Example
             }
         }
 
+        /// <summary>
+        /// The app's own storage (UriImageSource keeps its cache there): a folder under the temp folder.
+        /// </summary>
+        sealed class FolderStore : IIsolatedStorageFile
+        {
+            static readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "obravan-store");
+
+            static string Full(string path) => System.IO.Path.Combine(root, path);
+
+            public Task CreateDirectoryAsync(string path)
+            {
+                System.IO.Directory.CreateDirectory(Full(path));
+                return Task.CompletedTask;
+            }
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(System.IO.Directory.Exists(Full(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(System.IO.File.Exists(Full(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) =>
+                Task.FromResult(new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Full(path))));
+
+            public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access) =>
+                OpenFileAsync(path, mode, access, System.IO.FileShare.Read);
+
+            public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access, System.IO.FileShare share) =>
+                Task.FromResult<System.IO.Stream>(new System.IO.FileStream(Full(path), mode, access, share));
+        }
+
         sealed class PlatformServices : IPlatformServices
         {
             static readonly HashSet<Timer> timers = new HashSet<Timer>();
@@ -330,7 +359,7 @@ namespace ObraVan.Example
 
             public Task<System.IO.Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => http.GetStreamAsync(uri);
 
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No isolated storage on the headless phone.");
+            public IIsolatedStorageFile GetUserStoreForApplication() => new FolderStore();
 
             public void OpenUriAction(Uri uri) => Log("open: " + uri);
 

@@ -13,7 +13,7 @@ namespace ObraVan.Example
         {
             HeadlessPlatform.Init();
             HeadlessPlatform.StartApp();
-            Console.WriteLine("Input: N (tap), N text (type, pick, switch), swipe N left|right, back, sleep, resume, quit.");
+            Console.WriteLine("Input: N (tap), N text (type, pick, switch), swipe N left|right, back, sleep, resume, start, quit.");
             Settle();
             string line;
             while ((line = Console.ReadLine()) != null)
@@ -21,7 +21,7 @@ namespace ObraVan.Example
                 line = line.Trim();
                 if (line == "quit")
                     break;
-                bool command = line == "sleep" || line == "resume" || line == "back";
+                bool command = line == "sleep" || line == "resume" || line == "back" || line == "start";
                 if (command || !ConsoleQuestions.TryAnswer(line))
                 {
                     string error = line.Length == 0 ? null : Screen.Act(line);

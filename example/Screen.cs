@@ -1,5 +1,5 @@
 // Stand-in for the phone: the screen and the finger. Prints the visible page as text and turns
-// typed input into taps, typing, swipes and the phone's back, sleep and resume.
+// typed input into taps, typing, swipes and the phone's back, sleep, resume and a new start.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,6 +47,9 @@ namespace ObraVan.Example
                         return null;
                     case "resume":
                         app.SendResume();
+                        return null;
+                    case "start":
+                        HeadlessPlatform.StartApp();
                         return null;
                     case "back":
                         if (app.MainPage is FlyoutPage flyout && flyout.IsPresented)

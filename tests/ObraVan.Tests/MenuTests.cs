@@ -51,7 +51,7 @@ namespace ObraVan.Tests
         }
 
         [Fact]
-        public void ProfilePictureFromGalleryIsShownAndUploaded()
+        public void ProfilePictureFromGalleryIsShownUploadedAndShownAfterANewStart()
         {
             string file = WritePicture();
             LoginAsDemo();
@@ -65,6 +65,12 @@ namespace ObraVan.Tests
             Assert.Contains("picture: pick MainPage", HeadlessPlatform.Events);
             Eventually(() => !string.IsNullOrEmpty(BackendUser().Image), "the uploaded picture");
             File.Delete(file);
+            // A new start shows the picture from the user's image URL.
+            StartApp();
+            UntilPage<RootPage>();
+            Until(() => Shows("Unit Frankfurt"), "the units");
+            OpenMenu();
+            Until(() => Shows("image: [image]"), "the picture from its URL");
         }
 
         [Fact]
