@@ -104,16 +104,18 @@ namespace ObraVan.Common
             {
                 NavigationService.Instance.ShowHelp();
             });
-            // Handlers are attached to the ApiService singleton here and detached in the
-            // finalizer.
-            ApiService.Instance.OfflineStatusChanged += Instance_OfflineStatusChanged;
-            ApiService.Instance.BackendConnectionChanged += Instance_BackendConnectionChanged;
+            // Handlers are attached to the ApiService singleton here, held weakly so that a closed
+            // page can be collected, and detached in the finalizer.
+            ApiService.Instance.OfflineStatusChanged += offlineStatusChanged = WeakHandler.Of<bool, DateTime>(Instance_OfflineStatusChanged);
+            ApiService.Instance.BackendConnectionChanged += backendConnectionChanged = WeakHandler.Of<bool, DateTime>(Instance_BackendConnectionChanged);
         }
+
+        readonly Action<bool, DateTime> offlineStatusChanged, backendConnectionChanged;
 
         ~BaseContentPage()
         {
-            ApiService.Instance.OfflineStatusChanged -= Instance_OfflineStatusChanged;
-            ApiService.Instance.BackendConnectionChanged -= Instance_BackendConnectionChanged;
+            ApiService.Instance.OfflineStatusChanged -= offlineStatusChanged;
+            ApiService.Instance.BackendConnectionChanged -= backendConnectionChanged;
         }
 
         /// <summary>

@@ -17,13 +17,19 @@ namespace ObraVan.Controls
         public FaultLogControl()
         {
             InitializeComponent();
-            DataService.Instance.MachineGroupDetailsUpdated += Instance_MachineGroupDetailsUpdated;
+            DataService.Instance.MachineGroupDetailsUpdated += detailsUpdated = WeakHandler.Of<int, TimeInterval, List<MachineGroupDetails>>(Instance_MachineGroupDetailsUpdated);
+        }
+
+        readonly Action<int, TimeInterval, List<MachineGroupDetails>> detailsUpdated;
+
+        ~FaultLogControl()
+        {
+            DataService.Instance.MachineGroupDetailsUpdated -= detailsUpdated;
         }
 
         /// <summary>
-        /// Runs for every group's update, so only the interval currently selected is applied, and
-        /// only the entry whose ID matches the shown details; no match passes null and clears the
-        /// list.
+        /// Runs for every group's update, so only this group's update for the interval currently
+        /// selected is applied, and only the entry whose ID matches the shown details.
         /// </summary>
         private void Instance_MachineGroupDetailsUpdated(int groupId, TimeInterval timeIntervalId, List<MachineGroupDetails> newDetails)
         {
@@ -31,7 +37,7 @@ namespace ObraVan.Controls
             // thread.
             Device.BeginInvokeOnMainThread(() =>
             {
-                if (timeIntervalId == TimerUpdateService.Instance.Interval)
+                if (groupId == GID && timeIntervalId == TimerUpdateService.Instance.Interval)
                 {
                     var update = newDetails.Where(w => w.ID == Details?.ID).FirstOrDefault();
                     Populate(update);

@@ -25,6 +25,14 @@ namespace ObraVan.Controls
 			TapGestureRecognizer b = new TapGestureRecognizer();
 			b.Command = new Command(RaiseErrorDetailTapped);
 			errorTapArea.GestureRecognizers.Add(b);
+			detailsUpdated = WeakHandler.Of<int, TimeInterval, List<MachineGroupDetails>>(Data_MachineGroupDetailsUpdated);
+		}
+
+		private readonly Action<int, TimeInterval, List<MachineGroupDetails>> detailsUpdated;
+
+		~MachineControl()
+		{
+			DataService.Instance.MachineGroupDetailsUpdated -= detailsUpdated;
 		}
 
 		public MachineControl(int groupId, int machineId, MachineCarouselControl parent)
@@ -83,8 +91,9 @@ namespace ObraVan.Controls
 			// thread; null if this machine is missing from the group.
 			Device.BeginInvokeOnMainThread(() => Details = details?.Where(w => w.ID == MachineId).FirstOrDefault());
 
-			// Subscribes on every call, so calling Load more than once adds duplicate handlers.
-			DataService.Instance.MachineGroupDetailsUpdated += Data_MachineGroupDetailsUpdated;
+			// Held weakly, and subscribed once however often Load is called.
+			DataService.Instance.MachineGroupDetailsUpdated -= detailsUpdated;
+			DataService.Instance.MachineGroupDetailsUpdated += detailsUpdated;
 		}
 
 		private void Data_MachineGroupDetailsUpdated(int groupId, TimeInterval timeIntervalId, List<MachineGroupDetails> newDetails)

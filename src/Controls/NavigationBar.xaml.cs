@@ -257,9 +257,9 @@ namespace ObraVan.Controls
             {
                 try
                 {
-                    // The wait result is not checked, so after 500 ms the block runs even if
-                    // another transaction still holds the semaphore.
-                    sem.WaitOne(TimeSpan.FromMilliseconds(500));
+                    // Waits until the previous transaction has released the semaphore, which it
+                    // does once that transaction's own wait below is over.
+                    sem.WaitOne();
                     if (viewChangeBlocker != null)
                     {
                         // Each transaction waits for the previous one's 1000 ms delay, so starts

@@ -35,7 +35,10 @@ namespace ObraVan.Controls
 			InitializeComponent();
 			machineGroupTaphandler.Tapped += MachineGroupTaphandler_Tapped;
 			machineTaphandler.Tapped += MachineTaphandler_Tapped;
+			detailsUpdated = WeakHandler.Of<int, TimeInterval, List<MachineGroupDetails>>(Data_MachineGroupDetailsUpdated);
         }
+
+		private readonly Action<int, TimeInterval, List<MachineGroupDetails>> detailsUpdated;
 
         /// <summary>
         /// Panel for one machine group: no folding and no badge. The machines are built later by
@@ -53,7 +56,7 @@ namespace ObraVan.Controls
 
 		~SectionControl()
 		{
-			DataService.Instance.MachineGroupDetailsUpdated -= Data_MachineGroupDetailsUpdated;
+			DataService.Instance.MachineGroupDetailsUpdated -= detailsUpdated;
         }
 
         /// <summary>
@@ -83,8 +86,10 @@ namespace ObraVan.Controls
 
             TimerUpdateService.Instance.SetUpdateFunction(AutoUpdateHandler);
             // Details that arrive later for this group and the active interval update the view
-            // through this handler; the finalizer removes the subscription.
-            DataService.Instance.MachineGroupDetailsUpdated += Data_MachineGroupDetailsUpdated;
+            // through this handler, held weakly and once however often the view loads; the
+            // finalizer removes the subscription.
+            DataService.Instance.MachineGroupDetailsUpdated -= detailsUpdated;
+            DataService.Instance.MachineGroupDetailsUpdated += detailsUpdated;
         }
 
         private void AutoUpdateHandler(TimeInterval obj)

@@ -33,12 +33,17 @@ namespace ObraVan.Controls
 			headerBox.GestureRecognizers.Add(t);
 			contentGrid.GestureRecognizers.Add(t);
 
-			usc.OnTimeUpdate += UpdateInterval;
+			usc.OnTimeUpdate += timeUpdated = WeakHandler.Of<TimeInterval, bool>(UpdateInterval);
+			unitValuesUpdated = WeakHandler.Of<int, TimeInterval, UnitValues>(Data_UnitValuesUpdated);
 		}
+
+		private readonly Action<TimeInterval, bool> timeUpdated;
+		private readonly Action<int, TimeInterval, UnitValues> unitValuesUpdated;
 
 		~UnitControl()
 		{
-			DataService.Instance.UnitValuesUpdated -= Data_UnitValuesUpdated;
+			DataService.Instance.UnitValuesUpdated -= unitValuesUpdated;
+			UnitScrollControl.OnTimeUpdate -= timeUpdated;
 		}
 
 
@@ -66,8 +71,8 @@ namespace ObraVan.Controls
 			Build();
 
 			// Subscribed after Build, so an update raised before this point is not delivered to
-			// this card.
-			DataService.Instance.UnitValuesUpdated += Data_UnitValuesUpdated;
+			// this card. The singleton holds the card only weakly.
+			DataService.Instance.UnitValuesUpdated += unitValuesUpdated;
 		}
 
 		private void AutoUpdateHandler(TimeInterval interval)

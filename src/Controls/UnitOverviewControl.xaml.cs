@@ -24,10 +24,12 @@ namespace ObraVan.Controls
             this.unit = unit;
 
             TimerUpdateService.Instance.SetUpdateFunction(AutoUpdateHandler);
+            sectionsUpdated = WeakHandler.Of<int, TimeInterval, List<Section>>(Data_SectionsUpdated);
         }
+        private readonly Action<int, TimeInterval, List<Section>> sectionsUpdated;
         ~UnitOverviewControl()
         {
-            DataService.Instance.SectionsUpdated -= Data_SectionsUpdated;
+            DataService.Instance.SectionsUpdated -= sectionsUpdated;
         }
 
         public event Action<MachineGroup, int> MachineGroupSelected;
@@ -58,8 +60,8 @@ namespace ObraVan.Controls
                 Build();
             });
             // Subscribed only after the first load, so later refreshes for this unit arrive
-            // through Data_SectionsUpdated.
-            DataService.Instance.SectionsUpdated += Data_SectionsUpdated;
+            // through Data_SectionsUpdated; the singleton holds this control only weakly.
+            DataService.Instance.SectionsUpdated += sectionsUpdated;
         }
         private void AutoUpdateHandler(TimeInterval obj)
         {

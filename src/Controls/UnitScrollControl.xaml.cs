@@ -19,11 +19,14 @@ namespace ObraVan.Controls
         {
             InitializeComponent();
             TimerUpdateService.Instance.SetUpdateFunction(AutoUpdateHandler);
+            unitsUpdated = WeakHandler.Of<List<Unit>>(Data_UnitsUpdated);
         }
+
+        private readonly Action<List<Unit>> unitsUpdated;
 
         ~UnitScrollControl()
         {
-            DataService.Instance.UnitsUpdated -= Data_UnitsUpdated;
+            DataService.Instance.UnitsUpdated -= unitsUpdated;
         }
         public event Action<Unit> UnitTapped;
         public event Action<TimeInterval, bool> OnTimeUpdate;
@@ -48,8 +51,9 @@ namespace ObraVan.Controls
                     uc.Load(unitValueUpdateTasks?[i]);
                 }
             }
-            // Each Build call adds the handler once more.
-            DataService.Instance.UnitsUpdated += Data_UnitsUpdated;
+            // Held weakly, and added once however often Build is called.
+            DataService.Instance.UnitsUpdated -= unitsUpdated;
+            DataService.Instance.UnitsUpdated += unitsUpdated;
         }
 
         private void AutoUpdateHandler(TimeInterval interval)

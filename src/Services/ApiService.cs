@@ -70,7 +70,7 @@ namespace ObraVan.Services
 		public async Task<T> Get<T> (string url, bool noAuth = false)
 		{
 			return await Task<T>.Run (async () => {
-				var httpClient = new HttpClient ();
+				using var httpClient = new HttpClient ();
 
 				if (AuthService.Instance.LoginData == null && noAuth == false)
 					return default (T);
@@ -81,7 +81,7 @@ namespace ObraVan.Services
 					}
 				
 					httpClient.Timeout = TimeSpan.FromSeconds (60);
-					var response = await httpClient.GetAsync (url);
+					using var response = await httpClient.GetAsync (url);
 					// A missing response or status 0 counts as offline. Any other status means the
 					// network works, even if the backend reports an error.
 					if (response == null || response.StatusCode == 0) {

@@ -40,10 +40,10 @@ namespace ObraVan.Services
         /// <param name="password">Password.</param>
         public async Task<Tuple<Login, string>> Login(string username, string password){
 
-            HttpClient hc = new HttpClient();
+            using HttpClient hc = new HttpClient();
             var url = Constants.TokenUrl;
 
-            hc.DefaultRequestHeaders.Add("Accepts-Language", LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName);
+            hc.DefaultRequestHeaders.Add("Accept-Language", LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName);
 
             FormUrlEncodedContent form = new FormUrlEncodedContent(new[]
             {
@@ -54,7 +54,7 @@ namespace ObraVan.Services
 
             try{
 
-                HttpResponseMessage hrm = await hc.PostAsync(url, form);
+                using HttpResponseMessage hrm = await hc.PostAsync(url, form);
                 if(hrm.IsSuccessStatusCode){
 
                     // DeserializeObject returns null for a body such as "null". That case falls
@@ -97,7 +97,7 @@ namespace ObraVan.Services
             // Only refresh login if we still have a refresh token at hand
             if (SettingsService.Instance.LoginRefreshToken != null) {
 
-                HttpClient hc = new HttpClient();
+                using HttpClient hc = new HttpClient();
                 var url = Constants.TokenUrl;
 
                 FormUrlEncodedContent form = new FormUrlEncodedContent(new []
@@ -108,7 +108,7 @@ namespace ObraVan.Services
 
                 try{
 
-                    HttpResponseMessage hrm = await hc.PostAsync(url, form);
+                    using HttpResponseMessage hrm = await hc.PostAsync(url, form);
 
                     if(hrm.IsSuccessStatusCode){
                         LoginData = JsonConvert.DeserializeObject<Login>(await hrm.Content.ReadAsStringAsync());

@@ -33,10 +33,10 @@ namespace ObraVan.Services
         /// Cache keys are (id, TimeInterval cast to int), so every period of the same id has its
         /// own entry. Tuple equality is by value, so a newly built key finds a stored entry.
         /// </summary>
-        public Dictionary<Tuple<int, int>, List<MachineGroupDetails>> MachineGroupDetails { get; private set; } = new Dictionary<Tuple<int, int>, List<MachineGroupDetails>>();
+        public ConcurrentDictionary<Tuple<int, int>, List<MachineGroupDetails>> MachineGroupDetails { get; private set; } = new ConcurrentDictionary<Tuple<int, int>, List<MachineGroupDetails>>();
         public List<Unit> Units { get; private set; } = new List<Unit>();
         public ConcurrentDictionary<Tuple<int, int>, UnitValues> UnitValues { get; private set; } = new ConcurrentDictionary<Tuple<int, int>, UnitValues>();
-        public Dictionary<Tuple<int, int>, List<Section>> Sections { get; private set; } = new Dictionary<Tuple<int, int>, List<Section>>();
+        public ConcurrentDictionary<Tuple<int, int>, List<Section>> Sections { get; private set; } = new ConcurrentDictionary<Tuple<int, int>, List<Section>>();
 
         /// <summary>
         /// Cached user data object.
@@ -135,11 +135,13 @@ namespace ObraVan.Services
             {
                 return MachineGroupDetailsUpdateTasks[key] = Task.Run(async () =>
                     {
+                        var cache = MachineGroupDetails;
                         var data = await ApiService.Instance.GetMachineGroupDetails(groupId, timeIntervalId);
 
                         // A null result keeps the previous cache entry and raises no event, so
-                        // listeners keep the older data.
-                        if (data != null)
+                        // listeners keep the older data. So does a result for a cache that
+                        // ClearCache has since replaced.
+                        if (data != null && cache == MachineGroupDetails)
                         {
                             MachineGroupDetails[new Tuple<int, int>(groupId, (int)timeIntervalId)] = data;
                             // The event is raised on a thread-pool thread from Task.Run. Handlers
@@ -168,8 +170,9 @@ namespace ObraVan.Services
             {
                 return UnitsUpdateTask = Task.Run(async () =>
                 {
+                    var cache = Units;
                     var data = await ApiService.Instance.GetUnits();
-                    if (data != null)
+                    if (data != null && cache == Units)
                     {
                         // The list is replaced as a whole, so a reader holding the old list does
                         // not see it change.
@@ -202,13 +205,14 @@ namespace ObraVan.Services
             {
                 return UnitValuesUpdateTasks[key] = Task.Run(async () =>
                     {
+                        var cache = UnitValues;
                         var data = await ApiService.Instance.GetUnitValue(groupId, timeIntervalId);
 
-                        if (data != null)
+                        if (data != null && cache == UnitValues)
                         {
-                            // UnitValues is the only cache held in a ConcurrentDictionary. The
-                            // other caches and all task maps are plain dictionaries written from
-                            // these background tasks.
+                            // The caches are ConcurrentDictionaries, as these background tasks
+                            // write them. The task maps are plain dictionaries written by the
+                            // callers of the Update methods.
                             UnitValues[new Tuple<int, int>(groupId, (int)timeIntervalId)] = data;
                             UnitValuesUpdated?.Invoke(groupId, timeIntervalId, data);
                         }
@@ -238,9 +242,10 @@ namespace ObraVan.Services
             {
                 return SectionsUpdateTasks[key] = Task.Run(async () =>
                     {
+                        var cache = Sections;
                         var data = await ApiService.Instance.GetSections(groupId, timeIntervalId);
 
-                        if (data != null)
+                        if (data != null && cache == Sections)
                         {
                             Sections[new Tuple<int, int>(groupId, (int)timeIntervalId)] = data;
                             SectionsUpdated?.Invoke(groupId, timeIntervalId, data);
@@ -315,12 +320,12 @@ namespace ObraVan.Services
         internal void ClearCache()
         {
             // New instances are assigned instead of clearing the old ones. A fetch still running
-            // is not cancelled. It reads the property when it finishes, writes its result into the
-            // new dictionary and raises its event.
-            MachineGroupDetails = new Dictionary<Tuple<int, int>, List<MachineGroupDetails>>();
+            // is not cancelled, but it finds its cache replaced when it finishes, so it neither
+            // writes its result nor raises its event.
+            MachineGroupDetails = new ConcurrentDictionary<Tuple<int, int>, List<MachineGroupDetails>>();
     		Units = new List<Unit>();
     		UnitValues = new ConcurrentDictionary<Tuple<int, int>, UnitValues>();
-            Sections = new Dictionary<Tuple<int, int>, List<Section>>();
+            Sections = new ConcurrentDictionary<Tuple<int, int>, List<Section>>();
 
             // With fresh task maps, the next Update call starts a new fetch even if an older one
             // for the same key is still running.

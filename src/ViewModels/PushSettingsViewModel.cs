@@ -63,7 +63,7 @@ namespace ObraVan.ViewModels
         }
 
         /// <summary>
-        /// Starts true, and Load only ever sets it to true, never back to false.
+        /// Starts true; Load sets it to false once user data has come back, and to true when not.
         /// </summary>
         bool loadError = true;
         public bool LoadError
@@ -117,6 +117,7 @@ namespace ObraVan.ViewModels
                 LoadError = true;
                 return;
             }
+            LoadError = false;
 
             if (userdata.PushLevel != null)
             {

@@ -37,9 +37,9 @@ namespace ObraVan.ViewModels
 
         /// <summary>
         /// Local part of word and listed special characters, dot-separated; domain is either labels
-        /// ending in a 2-4 letter TLD or a dotted four-part number.
+        /// ending in a TLD of two or more letters or a dotted four-part number.
         /// </summary>
-        Regex mailRegex = new Regex(@"^[\w!#$%&'*+\-/=?\^_`{|}~]+(\.[\w!#$%&'*+\-/=?\^_`{|}~]+)*@((([\-\w]+\.)+[a-zA-Z]{2,4})|(([0-9]{1,3}\.){3}[0-9]{1,3}))$");
+        Regex mailRegex = new Regex(@"^[\w!#$%&'*+\-/=?\^_`{|}~]+(\.[\w!#$%&'*+\-/=?\^_`{|}~]+)*@((([\-\w]+\.)+[a-zA-Z]{2,})|(([0-9]{1,3}\.){3}[0-9]{1,3}))$");
 
         #region commands
         public async void OpenGalleryPicker()
@@ -88,6 +88,9 @@ namespace ObraVan.ViewModels
         {
             if (stream != null && App.Current.MainPage == Page)
             {
+                // Disposes the stream when this block ends, also when a read throws. An ignored
+                // stream is left open, as the restored sign-up page reads the same one.
+                using var picked = stream;
                 Page.SetProfileImage(null);
                 byte[] readingArray = new byte[512];
                 List<byte> img = new List<byte>();
@@ -100,8 +103,8 @@ namespace ObraVan.ViewModels
                     img.AddRange(readingArray.Take(bytesRead));
                 }
 
-                // The stream is disposed here only after a full read; an exception while reading
-                // skips this.
+                // The stream is disposed here after a full read, and by the using above in the
+                // other cases.
                 stream.Dispose();
 
                 ImageData = img.ToArray();

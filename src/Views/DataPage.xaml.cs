@@ -299,15 +299,17 @@ namespace ObraVan.Views
 				});
 			}
 
-			await ShowView(view);
-
-			if (!contentContainer.Children.Contains(view))
+			// The view is added before it is shown, after the queued removals, so its
+			// animation is seen.
+			Device.BeginInvokeOnMainThread(() =>
 			{
-				Device.BeginInvokeOnMainThread(() =>
+				if (!contentContainer.Children.Contains(view))
 				{
 					contentContainer.Children.Add(view);
-				});
-			}
+				}
+			});
+
+			await ShowView(view);
 
 			CurrentView = view;
 		}

@@ -136,18 +136,18 @@ namespace ObraVan.Views
 
         async Task SendNewProfileImage(Stream stream) {
             if(stream != null && this.Parent == App.Current.MainPage) {
+                // Disposes the stream when this block ends, also when the post throws. A stream
+                // that is not sent is left open, as the restored menu sends the same one.
+                using var picked = stream;
                 await ApiService.Instance.PostUserProfileImage(await LocalizationService.Instance.GetCurrentLangId(),DataService.Instance.UserData?.Email, stream);
-                // The stream is disposed only after a successful post; a throw leaves it open.
                 stream.Dispose();
             }  
         }
 
         public void SetProfileImage(byte[] image) {
             if(image != null) {
-                MemoryStream ms = new MemoryStream(image);
-                // The lambda returns the same MemoryStream on every call, so its position is not
-                // reset if the source is read again.
-                profileImage.Source = ImageSource.FromStream(() => { return ms; });
+                // Every read of the source gets a new stream over the same bytes.
+                profileImage.Source = ImageSource.FromStream(() => { return new MemoryStream(image); });
             }else {
                 profileImage.Source = ImageSource.FromFile(userVM.ImageUrl);
             }

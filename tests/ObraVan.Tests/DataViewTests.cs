@@ -47,6 +47,11 @@ namespace ObraVan.Tests
         static Model.UnitValues Served(Backend.PlantUnit unit, int hours) =>
             Backend.Answers.Sum<Model.UnitValues>(unit.Sections.SelectMany(s => s.MachineGroups).SelectMany(g => g.Machines), hours);
 
+        /// <summary>
+        /// Waits until the view is current, not only shown: a view is shown from the start of its animation.
+        /// </summary>
+        static void UntilView<T>(string text) => Until(() => Data.CurrentView is T && Shows(text), typeof(T).Name + " showing " + text);
+
         void LoginToUnits()
         {
             LoginAsDemo();
@@ -57,7 +62,7 @@ namespace ObraVan.Tests
         {
             LoginToUnits();
             Tap("Unit Frankfurt");
-            Until(() => Shows("Cards 1-2"), "the unit overview");
+            UntilView<UnitOverviewControl>("Cards 1-2");
             Tap("Cards 1-2");
             Until(() => Data.CurrentView is SectionControl && Shows("Card 2"), "the machine group");
         }
@@ -102,8 +107,7 @@ namespace ObraVan.Tests
         {
             LoginToUnits();
             Tap("Unit Frankfurt");
-            Until(() => Shows("Draw frames 1-2"), "the unit overview");
-            Assert.IsType<UnitOverviewControl>(OnMain(a => Data.CurrentView));
+            UntilView<UnitOverviewControl>("Draw frames 1-2");
             string screen = Flat();
             Assert.Contains("image: breadcrumb_caret_active.png|Unit Frankfurt|Carding|1|", screen);
             Assert.Contains("Cards 1-2|93|1|image: status_1_actual_production.png|Actual|93|kg|", screen);
@@ -131,7 +135,7 @@ namespace ObraVan.Tests
         {
             OpenGroup();
             Tap("Card 1");
-            Until(() => Shows("Coiler jammed"), "the machine");
+            UntilView<MachineCarouselControl>("Coiler jammed");
             Assert.Equal(2, OnMain(a => ((MachineCarouselControl)Data.CurrentView).details.Count));
             string screen = Flat();
             Assert.Contains("Cards 1-2|image: breadcrumb_caret_active.png|Card 1|Coiler jammed|image: angle_right.png|Card 1|Status|Error|AP|45|TP 50|SP 55|Efficiency|90 %|", screen);
@@ -146,9 +150,9 @@ namespace ObraVan.Tests
         {
             OpenGroup();
             Tap("Card 1");
-            Until(() => Shows("Coiler jammed"), "the machine");
+            UntilView<MachineCarouselControl>("Coiler jammed");
             TapBelow("Coiler jammed");
-            Until(() => Shows("Sliver break"), "the fault log");
+            UntilView<FaultLogControl>("Sliver break");
             var open = new Notification { Begin = new DateTime(2026, 12, 1, 9, 30, 0) };
             var closed = new Notification { Begin = new DateTime(2026, 12, 1, 8, 0, 0), Duration = 600 };
             Assert.Contains($"{Text("nav_faultLog")}|{open.GetFormattedBeginToEndDateTime}|Coiler jammed|{closed.GetFormattedBeginToEndDateTime}|Sliver break|", Flat());
@@ -160,7 +164,7 @@ namespace ObraVan.Tests
             var machine = Plant().Units[0].Sections[0].MachineGroups[0].Machines[0];
             LoginToUnits();
             Tap("Unit Frankfurt");
-            Until(() => Shows("Cards 1-2"), "the unit overview");
+            UntilView<UnitOverviewControl>("Cards 1-2");
             Tap(Text("timebar_day"));
             Until(() => Flat().Contains("Cards 1-2|2232|1|"), "the day's values of Cards 1-2");
             machine.ActualPerHour = 50;
@@ -175,7 +179,7 @@ namespace ObraVan.Tests
         {
             LoginToUnits();
             Assert.True(OnMain(a => { Tap("Unit Frankfurt"); return a.MainPage.SendBackButtonPressed(); }));
-            Until(() => Shows("Cards 1-2"), "the unit overview");
+            UntilView<UnitOverviewControl>("Cards 1-2");
             Tap("Cards 1-2");
             Until(() => Data.CurrentView is SectionControl && Shows("Card 2"), "the machine group");
             Tap("Unit Frankfurt");
