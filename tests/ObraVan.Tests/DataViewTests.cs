@@ -52,6 +52,13 @@ namespace ObraVan.Tests
         /// </summary>
         static void UntilView<T>(string text) => Until(() => Data.CurrentView is T && Shows(text), typeof(T).Name + " showing " + text);
 
+        /// <summary>
+        /// The objects a service singleton's events call.
+        /// </summary>
+        static object[] Listeners(object service, string name = null) => OnMain(a => service.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+            .Where(f => name == null || f.Name == name).Select(f => f.GetValue(service)).OfType<Delegate>()
+            .SelectMany(d => d.GetInvocationList()).Select(d => d.Target).ToArray());
+
         void LoginToUnits()
         {
             LoginAsDemo();
@@ -85,6 +92,12 @@ namespace ObraVan.Tests
                 Assert.Contains($"Energy|{v.Energy}|kWh|Person in charge|{unit.PersonInChargeName}|", card);
             }
             Assert.DoesNotContain("Unit Izmir", screen);
+
+            var demo = plant.Accounts.First(a => a.Username == "demo");
+            demo.UnitCodes = demo.UnitCodes.Append("IZM-4460").ToArray();
+            Await(() => DataService.Instance.UpdateUnits().ContinueWith(t => 0));
+            Until(() => Shows("Unit Izmir"), "the rebuilt units");
+            Assert.Single(Listeners(DataService.Instance, "UnitsUpdated"));
         }
 
         [Fact]
@@ -156,6 +169,11 @@ namespace ObraVan.Tests
             var open = new Notification { Begin = new DateTime(2026, 12, 1, 9, 30, 0) };
             var closed = new Notification { Begin = new DateTime(2026, 12, 1, 8, 0, 0), Duration = 600 };
             Assert.Contains($"{Text("nav_faultLog")}|{open.GetFormattedBeginToEndDateTime}|Coiler jammed|{closed.GetFormattedBeginToEndDateTime}|Sliver break|", Flat());
+
+            int otherGroup = Plant().Units[0].Sections[0].MachineGroups[1].ID;
+            Await(() => DataService.Instance.UpdateMachineGroupDetails(otherGroup, TimeInterval.HOUR).ContinueWith(t => 0));
+            OnMain(a => 0);
+            Assert.Contains("Sliver break", Render());
         }
 
         [Fact]
@@ -187,6 +205,8 @@ namespace ObraVan.Tests
             Act("back");
             Until(() => Data.CurrentView is UnitScrollControl && Shows("Unit Porto"), "the units");
             Assert.False(OnMain(a => a.MainPage.SendBackButtonPressed()));
+            // The service singletons hold no view or page, so the ones left can be released.
+            Assert.DoesNotContain(Listeners(DataService.Instance).Concat(Listeners(ApiService.Instance)), t => t is Element);
         }
 
         [Fact]

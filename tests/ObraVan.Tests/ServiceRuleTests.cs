@@ -71,6 +71,7 @@ namespace ObraVan.Tests
             var defaults = Load();
             Assert.Equal(3, defaults.SelectedNotificationLevel.Value);
             Assert.Equal(24, defaults.SelectedNotificationPeriod.Value);
+            Assert.False(defaults.LoadError);
 
             Assert.Equal(200, Await(() => ApiService.Instance.PostUserPushSettings(1, 8)));
             var stored = Load();

@@ -82,12 +82,12 @@ namespace ObraVan.Tests
             Until(() => Shows("English"), "the language the sign-up sends");
             Tap("image: user_default.png");
             Until(() => Shows("image: [image]"), "the photo");
-            Fill("newuser", "secret1", "secret1", "new@example.com");
+            Fill("newuser", "secret1", "secret1", "new@spinning.textiles");
             AddUnit("IZM-4460");
             AddUnit("XYZ-0000");
             RemoveUnit("XYZ-0000");
             Assert.Equal(new[] { "IZM-4460" }, Vm.Units);
-            Assert.Equal("new@example.com", Vm.Email);
+            Assert.Equal("new@spinning.textiles", Vm.Email);
 
             Tap("button: " + Text("signUp_signUp"));
             UntilPage<LoginPage>();
