@@ -174,6 +174,8 @@ namespace ObraVan.Tests
             Assert.Equal(200, ApiService.Instance.PostUserPushSettings(1, 8).Result);
             OpenMenuEntry("home_push", "PushSettingsPage");
             Until(() => Shows(": " + Text("push_level_machine")) && Shows(": " + Text("push_period_H8")), "the user's settings");
+            // The preselection posts the same values; they land before the change below is posted.
+            Thread.Sleep(1000);
             Tap("picker " + Text("push_level"), "2");
             Eventually(() => BackendUser().PushLevel == 2, "the level posted");
             Tap(Text("push_goto_settings"));

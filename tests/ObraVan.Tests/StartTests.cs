@@ -80,8 +80,7 @@ namespace ObraVan.Tests
             BackendUser.Post(ServerUrl, "demo", "demo123", "{\"LanguageId\":2}");
             HeadlessPlatform.Events.Clear();
 
-            StartApp();
-            Assert.IsType<SplashScreen>(OnMain(a => a.MainPage));
+            Assert.IsType<SplashScreen>(HeadlessPlatform.Run(() => StartApp().MainPage));
             UntilPage<RootPage>();
             Until(() => Shows("Ansprechpartner"), "the units in German");
             Assert.Equal("de", OnMain(a => LocalizationService.Instance.CurrentUICulture.TwoLetterISOLanguageName));
@@ -160,8 +159,7 @@ namespace ObraVan.Tests
             Until(() => Asked(PicturePrompt), "the picture question");
             Act("sleep");
 
-            StartApp();
-            Assert.IsType<SplashScreen>(OnMain(a => a.MainPage));
+            Assert.IsType<SplashScreen>(HeadlessPlatform.Run(() => StartApp().MainPage));
             UntilPage<RootPage>();
             pictureGate.Set();
             Until(() => BackendUser.Get(ServerUrl, "demo", "demo123").GetProperty("Image").GetString() != "", "the uploaded picture");
