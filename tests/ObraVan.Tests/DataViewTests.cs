@@ -71,7 +71,7 @@ namespace ObraVan.Tests
             Tap("Unit Frankfurt");
             UntilView<UnitOverviewControl>("Cards 1-2");
             Tap("Cards 1-2");
-            Until(() => Data.CurrentView is SectionControl && Shows("Card 2"), "the machine group");
+            UntilView<SectionControl>("Card 2");
         }
 
         [Fact]
@@ -172,7 +172,6 @@ namespace ObraVan.Tests
 
             int otherGroup = Plant().Units[0].Sections[0].MachineGroups[1].ID;
             Await(() => DataService.Instance.UpdateMachineGroupDetails(otherGroup, TimeInterval.HOUR).ContinueWith(t => 0));
-            OnMain(a => 0);
             Assert.Contains("Sliver break", Render());
         }
 
@@ -199,11 +198,11 @@ namespace ObraVan.Tests
             Assert.True(OnMain(a => { Tap("Unit Frankfurt"); return a.MainPage.SendBackButtonPressed(); }));
             UntilView<UnitOverviewControl>("Cards 1-2");
             Tap("Cards 1-2");
-            Until(() => Data.CurrentView is SectionControl && Shows("Card 2"), "the machine group");
+            UntilView<SectionControl>("Card 2");
             Tap("Unit Frankfurt");
-            Until(() => Data.CurrentView is UnitOverviewControl && Shows("Drawing"), "the unit overview again");
+            UntilView<UnitOverviewControl>("Drawing");
             Act("back");
-            Until(() => Data.CurrentView is UnitScrollControl && Shows("Unit Porto"), "the units");
+            UntilView<UnitScrollControl>("Unit Porto");
             Assert.False(OnMain(a => a.MainPage.SendBackButtonPressed()));
             // The service singletons hold no view or page, so the ones left can be released.
             Assert.DoesNotContain(Listeners(DataService.Instance).Concat(Listeners(ApiService.Instance)), t => t is Element);
