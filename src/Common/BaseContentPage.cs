@@ -122,19 +122,19 @@ namespace ObraVan.Common
         /// Both status handlers write into the same overlay, so whichever event fires last decides
         /// the text and whether it is visible.
         /// </summary>
-        private void Instance_OfflineStatusChanged(bool isOffline, DateTime arg2)
+        private void Instance_OfflineStatusChanged(bool isOffline, DateTime changedAt)
         {
             this.MessageOverlayMessageText = LocalizationService.Instance.GetLocalizedString("nav_offline");
             // The time of the event is shown as the last update, formatted like 2024-03-05 14:07.
-            this.MessageOverlayMessageInfo = $"{LocalizationService.Instance.GetLocalizedString("nav_lastUpdate")} {arg2:yyyy-MM-dd HH:mm}";
+            this.MessageOverlayMessageInfo = $"{LocalizationService.Instance.GetLocalizedString("nav_lastUpdate")} {changedAt:yyyy-MM-dd HH:mm}";
             this.IsMessageOverlayVisible = isOffline;
         }
-        private void Instance_BackendConnectionChanged(bool isConnected, DateTime arg2)
+        private void Instance_BackendConnectionChanged(bool isDisconnected, DateTime changedAt)
         {
             this.MessageOverlayMessageText = LocalizationService.Instance.GetLocalizedString("nav_disconnected");
-            this.MessageOverlayMessageInfo = $"{LocalizationService.Instance.GetLocalizedString("nav_lastUpdate")} {arg2:yyyy-MM-dd HH:mm}";
-            // The overlay is visible while isConnected is true.
-            this.IsMessageOverlayVisible = isConnected;
+            this.MessageOverlayMessageInfo = $"{LocalizationService.Instance.GetLocalizedString("nav_lastUpdate")} {changedAt:yyyy-MM-dd HH:mm}";
+            // The overlay is visible while the backend is disconnected.
+            this.IsMessageOverlayVisible = isDisconnected;
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace ObraVan.Common
 		/// </summary>
 		string SaveState();
 
-		void LoadState(string obj);
+		void LoadState(string state);
 	}
 
 }

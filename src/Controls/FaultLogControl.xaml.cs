@@ -54,9 +54,9 @@ namespace ObraVan.Controls
             Populate(details);
         }
 
-        private void AutoUpdateHandler(TimeInterval obj)
+        private void AutoUpdateHandler(TimeInterval interval)
         {
-            UpdateInterval(obj, true);
+            UpdateInterval(interval, true);
         }
 
         /// <summary>

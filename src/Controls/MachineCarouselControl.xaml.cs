@@ -77,14 +77,14 @@ namespace ObraVan.Controls
         /// <summary>
         /// Pass the carousel's selection change up the hierarchy
         /// </summary>
-        private void Carousel_SelectedIndexChanged(int obj)
+        private void Carousel_SelectedIndexChanged(int index)
         {
             
             
             // The index maps to details because pages were added in the same order; an
             // out-of-range index yields null details.
-            OnCarouselSelectedItemChanged?.Invoke(currentInterval, details.ElementAtOrDefault(obj));
-            pageIndicator.SelectedIndex = obj;
+            OnCarouselSelectedItemChanged?.Invoke(currentInterval, details.ElementAtOrDefault(index));
+            pageIndicator.SelectedIndex = index;
         }
 
         public void RaiseErrorDetailTapped(int groupId, MachineGroupDetails details)

@@ -113,9 +113,9 @@ namespace ObraVan.Controls
 			MachineCarouselControl.RaiseErrorDetailTapped(GroupId, Details);
 		}
 
-		void AutoUpdateHandler(TimeInterval obj)
+		void AutoUpdateHandler(TimeInterval interval)
         {
-			UpdateInterval(obj, true);
+			UpdateInterval(interval, true);
         }
 
 		private void SetSpan(string code, int value)

@@ -59,13 +59,13 @@ namespace ObraVan.Controls
             inactiveHomeStyle = (Style)Resources["HomeInactive"];
             homeTap.Tapped += Home_Tapped;
             imgHomeGrid.GestureRecognizers.Add(homeTap);
-            navigationScrollView.LayoutChanged+=NavigationScrollView_SizeChanged;
+            navigationScrollView.LayoutChanged+=NavigationScrollView_LayoutChanged;
         }
         ~NavigationBar()
         {
-            this.navigationScrollView.LayoutChanged -= NavigationScrollView_SizeChanged;
+            this.navigationScrollView.LayoutChanged -= NavigationScrollView_LayoutChanged;
         }
-        void NavigationScrollView_SizeChanged(object sender,EventArgs e)
+        void NavigationScrollView_LayoutChanged(object sender,EventArgs e)
         {
             this.ScrollToEnd();
         }
@@ -168,10 +168,10 @@ namespace ObraVan.Controls
         }
         private void Tappy_Tapped(object sender, EventArgs e)
         {
-            RootPage app = App.Current.MainPage as RootPage;
-            if (app != null)
+            RootPage rootPage = App.Current.MainPage as RootPage;
+            if (rootPage != null)
             {
-                NavigationPage detailPage = app.Detail as NavigationPage;
+                NavigationPage detailPage = rootPage.Detail as NavigationPage;
                 if (detailPage != null)
                 {
                     DataPage page = detailPage.CurrentPage as DataPage;
@@ -207,7 +207,7 @@ namespace ObraVan.Controls
                         imgHomeCaret.Style = activeCaretStyle;
                     }
                     ScrollToEnd();
-                    StackItem item = (StackItem)stack[i];
+                    StackItem item = stack[i];
                     item.SetStyle(activeCaretStyle, activeLabelStyle);
                     RaiseViewChanged(item.view);
                     return;
@@ -251,7 +251,7 @@ namespace ObraVan.Controls
                 isViewChangeBusy = false;
             }
         }
-        public async System.Threading.Tasks.Task StartViewTransaction()
+        public async Task StartViewTransaction()
         {
             await Task.Run(async () =>
             {

@@ -92,9 +92,9 @@ namespace ObraVan.Controls
             DataService.Instance.MachineGroupDetailsUpdated += detailsUpdated;
         }
 
-        private void AutoUpdateHandler(TimeInterval obj)
+        private void AutoUpdateHandler(TimeInterval interval)
         {
-            UpdateInterval(obj,true);
+            UpdateInterval(interval,true);
 
         }
 

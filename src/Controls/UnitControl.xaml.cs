@@ -200,10 +200,10 @@ namespace ObraVan.Controls
 			await DataService.Instance.UpdateUnitValues(Unit.ID, interval);
 		}
 
-		private async void Data_UnitValuesUpdated(int groupId, TimeInterval timeIntervalId, UnitValues newUnitValue)
+		private async void Data_UnitValuesUpdated(int unitId, TimeInterval timeIntervalId, UnitValues newUnitValue)
 		{
 			// Values for other units or for a span that is no longer chosen are ignored.
-			if (groupId == Unit?.ID && timeIntervalId == TimerUpdateService.Instance.Interval)
+			if (unitId == Unit?.ID && timeIntervalId == TimerUpdateService.Instance.Interval)
 			{
 				if (IsBuilt)
 				{

@@ -63,9 +63,9 @@ namespace ObraVan.Controls
             // through Data_SectionsUpdated; the singleton holds this control only weakly.
             DataService.Instance.SectionsUpdated += sectionsUpdated;
         }
-        private void AutoUpdateHandler(TimeInterval obj)
+        private void AutoUpdateHandler(TimeInterval interval)
         {
-            UpdateInterval(obj, true);
+            UpdateInterval(interval, true);
         }
 
         /// <summary>
@@ -125,11 +125,11 @@ namespace ObraVan.Controls
             await DataService.Instance.UpdateSections(unit.ID, interval);
             TimerUpdateService.Instance.SetUpdateFunction(AutoUpdateHandler);
         }
-        private void Data_SectionsUpdated(int groupId, TimeInterval timeId, List<Section> newSections)
+        private void Data_SectionsUpdated(int unitId, TimeInterval timeId, List<Section> newSections)
         {
             // Ignores updates for other units or for an interval other than the one currently
             // selected.
-            if (groupId == unit.ID && timeId == TimerUpdateService.Instance.Interval)
+            if (unitId == unit.ID && timeId == TimerUpdateService.Instance.Interval)
             {
                 Device.BeginInvokeOnMainThread(async () =>
                 {

@@ -72,16 +72,16 @@ namespace ObraVan.Controls
             UnitTapped?.Invoke(unit);
         }
 
-        private void Data_UnitsUpdated(List<Unit> obj)
+        private void Data_UnitsUpdated(List<Unit> newUnits)
         {
             // Rebuilds only when the set of unit IDs changes; with the same IDs nothing is done
             // here.
             var ids = units?.Select(s => s.ID);
-            var newids = obj.Select(s => s.ID);
+            var newids = newUnits.Select(s => s.ID);
             // A count change or a new ID means units were added or removed.
             if (ids == null || ids.Count() != newids.Count())
             {
-                Build(obj, null);
+                Build(newUnits, null);
             }
             else
             {
@@ -89,7 +89,7 @@ namespace ObraVan.Controls
                 {
                     if (!ids.Contains(id))
                     {
-                        Build(obj, null);
+                        Build(newUnits, null);
                         return;
                     }
                 }

@@ -32,36 +32,37 @@ namespace ObraVan.Controls
         {
 			this.Values = val;
 
-			var offsetHeight = 0;
+			var unitColumnWidthRequest = 0;
 
 			if (includeEnergy)
 			{
-				// Passed to every row as offsetHeight, but only when the energy column is shown.
-				offsetHeight = 44;
+				// Passed to every row as its unit column width, but only when the energy column is
+				// shown.
+				unitColumnWidthRequest = 44;
 			}
 
 			if (mode == ProductionTableMode.Normal)
 			{
-				actualRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_actual"), LocalizationService.Instance.GetLocalizedString("unit_ap"), "status_1_actual_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, offsetHeight);
-				targetRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_target"), LocalizationService.Instance.GetLocalizedString("unit_tp"), "status_2_target_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, offsetHeight);
-				setRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_set"), LocalizationService.Instance.GetLocalizedString("unit_sp"), "status_3_set_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, offsetHeight);
+				actualRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_actual"), LocalizationService.Instance.GetLocalizedString("unit_ap"), "status_1_actual_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, unitColumnWidthRequest);
+				targetRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_target"), LocalizationService.Instance.GetLocalizedString("unit_tp"), "status_2_target_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, unitColumnWidthRequest);
+				setRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_set"), LocalizationService.Instance.GetLocalizedString("unit_sp"), "status_3_set_production.png", ProductionTableMode.Normal, 12, val.ProductionUnit, unitColumnWidthRequest);
 
 				if (includeEnergy)
 				{
-					energyRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_energy"), LocalizationService.Instance.GetLocalizedString("unit_e") , "status_4_energy_consumption.png", ProductionTableMode.Normal, 12, val.EnergyUnit, offsetHeight);
+					energyRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_energy"), LocalizationService.Instance.GetLocalizedString("unit_e") , "status_4_energy_consumption.png", ProductionTableMode.Normal, 12, val.EnergyUnit, unitColumnWidthRequest);
 				}
 			}
 			else
 			{
 				double fontSize = 10;
 
-				actualRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_actual"), LocalizationService.Instance.GetLocalizedString("unit_ap"), "status_1_actual_production.png", mode, fontSize, val.ProductionUnit, offsetHeight);
-				targetRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_target"), LocalizationService.Instance.GetLocalizedString("unit_tp"), "status_2_target_production.png", mode, fontSize, val.ProductionUnit, offsetHeight);
-				setRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_set"), LocalizationService.Instance.GetLocalizedString("unit_sp"), "status_3_set_production.png", mode, fontSize, val.ProductionUnit, offsetHeight);
+				actualRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_actual"), LocalizationService.Instance.GetLocalizedString("unit_ap"), "status_1_actual_production.png", mode, fontSize, val.ProductionUnit, unitColumnWidthRequest);
+				targetRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_target"), LocalizationService.Instance.GetLocalizedString("unit_tp"), "status_2_target_production.png", mode, fontSize, val.ProductionUnit, unitColumnWidthRequest);
+				setRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_set"), LocalizationService.Instance.GetLocalizedString("unit_sp"), "status_3_set_production.png", mode, fontSize, val.ProductionUnit, unitColumnWidthRequest);
 
 				if (includeEnergy)
 				{
-					energyRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_energy"), LocalizationService.Instance.GetLocalizedString("unit_e") , "status_4_energy_consumption.png", mode, fontSize, val.EnergyUnit, offsetHeight);
+					energyRow = new ProductionTableRow(LocalizationService.Instance.GetLocalizedString("unit_energy"), LocalizationService.Instance.GetLocalizedString("unit_e") , "status_4_energy_consumption.png", mode, fontSize, val.EnergyUnit, unitColumnWidthRequest);
 				}
 			}
 

@@ -194,11 +194,11 @@ namespace ObraVan.Services
         /// Updates the unit details from server.
         /// </summary>
         /// <returns>The unit data.</returns>
-        /// <param name="groupId">Group identifier.</param>
+        /// <param name="unitId">Unit identifier.</param>
         /// <param name="timeIntervalId">Time interval identifier.</param>
-        public Task UpdateUnitValues(int groupId, TimeInterval timeIntervalId){
+        public Task UpdateUnitValues(int unitId, TimeInterval timeIntervalId){
 
-            Tuple<int, int> key = new Tuple<int, int>(groupId, (int)timeIntervalId);
+            Tuple<int, int> key = new Tuple<int, int>(unitId, (int)timeIntervalId);
             Task t = SafeGetDictEntry(UnitValuesUpdateTasks, key);
 
             if (!IsTaskBusy(t))
@@ -206,15 +206,15 @@ namespace ObraVan.Services
                 return UnitValuesUpdateTasks[key] = Task.Run(async () =>
                     {
                         var cache = UnitValues;
-                        var data = await ApiService.Instance.GetUnitValue(groupId, timeIntervalId);
+                        var data = await ApiService.Instance.GetUnitValue(unitId, timeIntervalId);
 
                         if (data != null && cache == UnitValues)
                         {
                             // The caches are ConcurrentDictionaries, as these background tasks
                             // write them. The task maps are plain dictionaries written by the
                             // callers of the Update methods.
-                            UnitValues[new Tuple<int, int>(groupId, (int)timeIntervalId)] = data;
-                            UnitValuesUpdated?.Invoke(groupId, timeIntervalId, data);
+                            UnitValues[new Tuple<int, int>(unitId, (int)timeIntervalId)] = data;
+                            UnitValuesUpdated?.Invoke(unitId, timeIntervalId, data);
                         }
                     });
             }
@@ -231,11 +231,11 @@ namespace ObraVan.Services
         /// Updates the sections from server.
         /// </summary>
         /// <returns>The sections.</returns>
-        /// <param name="groupId">Group identifier.</param>
+        /// <param name="unitId">Unit identifier.</param>
         /// <param name="timeIntervalId">Time interval identifier.</param>
-        public Task UpdateSections(int groupId, TimeInterval timeIntervalId){
+        public Task UpdateSections(int unitId, TimeInterval timeIntervalId){
 
-            Tuple<int, int> key = new Tuple<int, int>(groupId, (int)timeIntervalId);
+            Tuple<int, int> key = new Tuple<int, int>(unitId, (int)timeIntervalId);
             Task t = SafeGetDictEntry(SectionsUpdateTasks, key);
 
             if (!IsTaskBusy(t))
@@ -243,12 +243,12 @@ namespace ObraVan.Services
                 return SectionsUpdateTasks[key] = Task.Run(async () =>
                     {
                         var cache = Sections;
-                        var data = await ApiService.Instance.GetSections(groupId, timeIntervalId);
+                        var data = await ApiService.Instance.GetSections(unitId, timeIntervalId);
 
                         if (data != null && cache == Sections)
                         {
-                            Sections[new Tuple<int, int>(groupId, (int)timeIntervalId)] = data;
-                            SectionsUpdated?.Invoke(groupId, timeIntervalId, data);
+                            Sections[new Tuple<int, int>(unitId, (int)timeIntervalId)] = data;
+                            SectionsUpdated?.Invoke(unitId, timeIntervalId, data);
 
                         }
                     });

@@ -48,9 +48,9 @@ namespace ObraVan.Services
             });
         }
 
-        private void TimeAppBar_IntervalChanged(TimeInterval obj)
+        private void TimeAppBar_IntervalChanged(TimeInterval interval)
         {
-            Interval = obj;
+            Interval = interval;
         }
     }
 }

@@ -19,13 +19,13 @@ namespace ObraVan.ViewModels
             }
         }
 
-        string iamgeUrl;
+        string imageUrl;
         public string ImageUrl
         {
-            get { return iamgeUrl; }
+            get { return imageUrl; }
             set
             {
-                SetProperty(ref iamgeUrl, value);
+                SetProperty(ref imageUrl, value);
             }
         }
 

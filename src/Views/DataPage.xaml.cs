@@ -197,12 +197,12 @@ namespace ObraVan.Views
 			}
 		}
 
-		private void MachineCarousel_OnCarouselSelectedItemChanged(TimeInterval arg1, MachineGroupDetails arg2)
+		private void MachineCarousel_OnCarouselSelectedItemChanged(TimeInterval interval, MachineGroupDetails details)
 		{
-			NavBar.ChangeCurrentViewNavigationLabel(arg2.Name);
+			NavBar.ChangeCurrentViewNavigationLabel(details.Name);
 			TrackingService.Instance.LogEvent(
 				TrackingService.ScreenMachine,
-				arg1.ToString().ToLower(),
+				interval.ToString().ToLower(),
 				TrackingService.PTInterval);
 		}
 

@@ -157,7 +157,7 @@ namespace ObraVan.Views
             return "Nothing";
         }
 
-        public async void LoadState(string obj) {
+        public async void LoadState(string state) {
             var picturePicker = DependencyService.Get<IPicturePicker>();
             if(picturePicker.ImageTaskCompletionSource != null) {
                 var stream = await picturePicker.ImageTaskCompletionSource.Task;

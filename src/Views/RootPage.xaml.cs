@@ -12,7 +12,7 @@ namespace ObraVan.Views
             MasterBehavior = MasterBehavior.Popover;
         }
 
-        public void LoadState(string obj)
+        public void LoadState(string state)
         {
         }
 

@@ -160,9 +160,9 @@ namespace ObraVan.Views
         /// Populates the existing view model, which keeps its page; a picture still pending from
         /// before the app slept is shown once it arrives.
         /// </summary>
-        public async void LoadState(string obj)
+        public async void LoadState(string state)
         {
-            JsonConvert.PopulateObject(obj, vm);
+            JsonConvert.PopulateObject(state, vm);
             SetProfileImage(vm.ImageData);
 
             var picturePicker = DependencyService.Get<IPicturePicker>();
