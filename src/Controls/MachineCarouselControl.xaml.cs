@@ -51,7 +51,7 @@ namespace ObraVan.Controls
             foreach (var item in details)
             {
                 var mc = new MachineControl(groupID, item.ID, this);
-                var loadTask = Task.Run(() => mc.Load(updateTask)); //Load work intensive form data on a background thread
+                Task.Run(() => mc.Load(updateTask)); //Load work intensive form data on a background thread
                 carousel.Children.Add(mc);
             }
 

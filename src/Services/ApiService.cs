@@ -199,41 +199,35 @@ namespace ObraVan.Services
 		{
 			// The enum's numeric value fills the second URL placeholder.
 			string url = string.Format (Constants.MachineGroupDetailUrl, groupId, (int)timeIntervalId);
-			var result = await this.Get<List<MachineGroupDetails>> (url);
-			return result;
+			return await this.Get<List<MachineGroupDetails>> (url);
 		}
 
 		public async Task<List<Unit>> GetUnits ()
 		{
-			var result = await this.Get<List<Unit>> (Constants.UnitsUrl);
-			return result;
+			return await this.Get<List<Unit>> (Constants.UnitsUrl);
 		}
 
 		public async Task<UnitValues> GetUnitValue (int unitId, TimeInterval timeIntervalId)
 		{
 			string url = string.Format (Constants.SingleUnitValueUrl, unitId, (int)timeIntervalId);
-			var result = await this.Get<UnitValues> (url);
-			return result;
+			return await this.Get<UnitValues> (url);
 		}
 
 		public async Task<List<Section>> GetSections (int unitId, TimeInterval timeIntervalId)
 		{
 			string url = string.Format (Constants.SectionUrl, unitId, (int)timeIntervalId);
-			var result = await this.Get<List<Section>> (url);
-			return result;
+			return await this.Get<List<Section>> (url);
 		}
 
 		public async Task<List<Language>> GetLanguages ()
 		{
 			// Unauthenticated, so it also works before login.
-			var result = await this.Get<List<Language>> (Constants.LanguageUrl, noAuth: true);
-			return result;
+			return await this.Get<List<Language>> (Constants.LanguageUrl, noAuth: true);
 		}
 
 		public async Task<User> GetUserData ()
 		{
-			var result = await this.Get<User> (Constants.UserUrl);
-			return result;
+			return await this.Get<User> (Constants.UserUrl);
 		}
 
 		#region profile
@@ -244,8 +238,7 @@ namespace ObraVan.Services
 		/// </summary>
 		public async Task<int> PostUserProfileImage (int langid, string email, Stream image)
 		{
-			string modelJson;
-			modelJson = JsonConvert.SerializeObject (new User { Email = email, LanguageId = langid });
+			string modelJson = JsonConvert.SerializeObject (new User { Email = email, LanguageId = langid });
 
 			// Disposing fileContent also disposes image, so the caller must not reuse the stream.
 			using (var fileContent = new StreamContent(image))
@@ -284,8 +277,7 @@ namespace ObraVan.Services
 		/// </summary>
 		public async Task<int> PostUserLanguage (int langid, string email)
 		{
-			string modelJson;
-			modelJson = JsonConvert.SerializeObject (new User { Email = email, LanguageId = langid });
+			string modelJson = JsonConvert.SerializeObject (new User { Email = email, LanguageId = langid });
 
 			using (StringContent modelContent = new StringContent(modelJson, Encoding.UTF8, "application/json"))
 			{
@@ -314,8 +306,7 @@ namespace ObraVan.Services
 
 		public async Task<int> PostUserPushSettings (int? level, int? period)
 		{
-			string modelJson;
-			modelJson = JsonConvert.SerializeObject (new User { PushLevel = level, PushPeriod = period });
+			string modelJson = JsonConvert.SerializeObject (new User { PushLevel = level, PushPeriod = period });
 
 			using (StringContent modelContent = new StringContent(modelJson, Encoding.UTF8, "application/json"))
 			{

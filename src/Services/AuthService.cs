@@ -76,13 +76,11 @@ namespace ObraVan.Services
                     // body or an exception returns the generic request-failure message.
                     if(hrm.StatusCode == System.Net.HttpStatusCode.BadRequest){
                         // Bad Request is invalid credentials
-                        var d = await hrm.Content.ReadAsStringAsync();
                         return new Tuple<Login, string>(null, LocalizationService.Instance.GetLocalizedString("error_login_invalidCredentials"));
                     }
                 }
-            }catch(Exception e){
+            }catch(Exception){
                 // Just a general request error, 
-                var s = e.ToString();
             }
 
             return new Tuple<Login, string>(null, LocalizationService.Instance.GetLocalizedString("error_request_fail"));

@@ -112,8 +112,7 @@ namespace ObraVan.Services
         /// <returns>The users data object.</returns>
         public async Task<User> UpdateUserData(){
             
-            User u = await ApiService.Instance.GetUserData();
-            return UserData = u;
+            return UserData = await ApiService.Instance.GetUserData();
         }
 
         /// <summary>

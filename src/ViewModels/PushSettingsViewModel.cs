@@ -126,8 +126,8 @@ namespace ObraVan.ViewModels
             }
             else
             {
-                // With no stored level, 3 is preselected; this is null if no level has value 3.
-                SelectedNotificationLevel = NotificationLevels.FirstOrDefault(w => w.Value == 3);
+                // With no stored level, Unit is preselected.
+                SelectedNotificationLevel = NotificationLevels.FirstOrDefault(w => w.Value == (int)NotificationLevel.Unit);
             }
 
             if (userdata.PushPeriod != null)
@@ -137,9 +137,8 @@ namespace ObraVan.ViewModels
             }
             else
             {
-                // With no stored period, 24 is preselected; this is null if no period has value
-                // 24.
-                SelectedNotificationPeriod = NotificationPeriods.FirstOrDefault(w => w.Value == 24);
+                // With no stored period, 24 hours are preselected.
+                SelectedNotificationPeriod = NotificationPeriods.FirstOrDefault(w => w.Value == (int)NotificationPeriod.H24);
             }
 
         }
