@@ -9,7 +9,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Issue 6: the app's ApiService and AuthService against the backend replacement.
+    /// The app's ApiService and AuthService against the backend replacement.
     /// </summary>
     public class BackendTests : AppTest
     {

@@ -16,7 +16,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// The jobs of the data page after login: units, unit, machine group, machine, fault log,
+    /// What the data page does after login: units, unit, machine group, machine, fault log,
     /// time interval, breadcrumb and back, help, and the circle chart test page.
     /// </summary>
     public class DataViewTests : AppTest

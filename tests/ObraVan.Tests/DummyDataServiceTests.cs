@@ -5,7 +5,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Job 25: each Get of the dummy data service returns the records of its bundled resource.
+    /// Each Get of the dummy data service returns the records of its bundled resource.
     /// </summary>
     public class DummyDataServiceTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Issue 5: the app started on the example's headless phone, seen and used through its screen.
+    /// The app started on the example's headless phone, seen and used through its screen.
     /// </summary>
     public class ExampleTests : AppTest
     {

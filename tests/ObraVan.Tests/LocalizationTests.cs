@@ -11,7 +11,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Issue 4: the string class is picked by the culture's two-letter name, English for any other.
+    /// The string class is picked by the culture's two-letter name, English for any other.
     /// </summary>
     public class LocalizationTests : AppTest
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Issue 9: the pure rules of the services and the push settings preselection.
+    /// The pure rules of the services and the push settings preselection.
     /// </summary>
     public class ServiceRuleTests : AppTest
     {

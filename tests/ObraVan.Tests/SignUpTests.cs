@@ -15,7 +15,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Job 3 (sign-up) with its validation and answer rules, and job 24 on the sign-up page.
+    /// Sign-up with its validation and answer rules, and resume after sleep on the sign-up page.
     /// </summary>
     public class SignUpTests : AppTest
     {

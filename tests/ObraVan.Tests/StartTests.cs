@@ -16,7 +16,7 @@ using Xunit;
 namespace ObraVan.Tests
 {
     /// <summary>
-    /// Jobs 1, 2, 15, 23 and 24: app start, login, logout, session expiry and resume after sleep.
+    /// App start, login, logout, session expiry and resume after sleep.
     /// </summary>
     public class StartTests : AppTest
     {
