@@ -22,9 +22,9 @@ namespace ObraVan.Controls
 			// each refresh.
 			TimerUpdateService.Instance.SetUpdateFunction(AutoUpdateHandler);
 
-			TapGestureRecognizer b = new TapGestureRecognizer();
-			b.Command = new Command(RaiseErrorDetailTapped);
-			errorTapArea.GestureRecognizers.Add(b);
+			TapGestureRecognizer errorTap = new TapGestureRecognizer();
+			errorTap.Command = new Command(RaiseErrorDetailTapped);
+			errorTapArea.GestureRecognizers.Add(errorTap);
 			detailsUpdated = WeakHandler.Of<int, TimeInterval, List<MachineGroupDetails>>(Data_MachineGroupDetailsUpdated);
 		}
 
@@ -258,23 +258,23 @@ namespace ObraVan.Controls
 
 		private static void MachineCarouselControl_PropertyChanged(BindableObject bindable, object oldValue, object newValue)
 		{
-			var m = newValue as MachineCarouselControl;
-            var o = oldValue as MachineCarouselControl;
+			var newCarousel = newValue as MachineCarouselControl;
+            var oldCarousel = oldValue as MachineCarouselControl;
 
             if (bindable is MachineControl ct)
             {
                 // Unhooks from the old carousel before hooking the new one so events are not
                 // raised on a replaced parent.
-                if(o != null)
+                if(oldCarousel != null)
                 {
-                    o.OnTimeUpdate -= ct.UpdateInterval;
-                    o.OnCarouselSelectedItemChanged -= ct.OnCarouselSelectedItemChanged;
+                    oldCarousel.OnTimeUpdate -= ct.UpdateInterval;
+                    oldCarousel.OnCarouselSelectedItemChanged -= ct.OnCarouselSelectedItemChanged;
                 }
                     
-                if (m != null)
+                if (newCarousel != null)
                 {
-                    m.OnTimeUpdate += ct.UpdateInterval;
-                    m.OnCarouselSelectedItemChanged += ct.OnCarouselSelectedItemChanged;
+                    newCarousel.OnTimeUpdate += ct.UpdateInterval;
+                    newCarousel.OnCarouselSelectedItemChanged += ct.OnCarouselSelectedItemChanged;
                 }
             }
 		}

@@ -261,10 +261,10 @@ namespace ObraVan.Controls
 
 		private void MachineGroupTaphandler_Tapped(object sender, EventArgs e)
 		{
-            MachineGroupControl btn = sender as MachineGroupControl;
-            if (btn != null)
+            MachineGroupControl groupControl = sender as MachineGroupControl;
+            if (groupControl != null)
             {
-                MachineGroupSelected?.Invoke(btn.MachineGroup, currentSection.ExternalId);
+                MachineGroupSelected?.Invoke(groupControl.MachineGroup, currentSection.ExternalId);
 			}
 		}
 
