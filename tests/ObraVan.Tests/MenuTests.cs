@@ -214,6 +214,10 @@ namespace ObraVan.Tests
         {
             LoginAsDemo();
             Assert.Null(ApiService.Instance.GetUnitValue(99, TimeInterval.HOUR).Result);
+            // The home view's own requests may still answer after the error and hide the notice,
+            // so the error answer is asked for again while the notice does not stand.
+            for (int tries = 0; tries < 3 && !HeadlessPlatform.WaitUntil(() => Shows(Text("nav_disconnected")), 2000); tries++)
+                Assert.Null(ApiService.Instance.GetUnitValue(99, TimeInterval.HOUR).Result);
             Until(() => Shows(Text("nav_disconnected")), "the disconnected notice");
             Tap(Text("timebar_day"));
             Until(() => !Shows(Text("nav_disconnected")), "the notice hidden");
